@@ -60,6 +60,24 @@ public static class AppState {
 
     public static Stopwatch elapsedTimer = new Stopwatch();
 
+    public static string ConfigFilePath;
+
+    public static string DatabaseFilePath;
+
+    /// <summary>
+    /// The program folder with a trailing separator; the grid images of ItemGridController are here.
+    /// </summary>
+    public static string GetApplicationPath() {
+        return Application.StartupPath + System.IO.Path.DirectorySeparatorChar;
+    }
+
+    /// <summary>
+    /// The folder of ItemGridController2's images, with a trailing separator.
+    /// </summary>
+    public static string GetImagePath() {
+        return GetApplicationPath() + "Images" + System.IO.Path.DirectorySeparatorChar;
+    }
+
     public static string GetVersion() {
         return version;
     }

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 
+using GALROTIA.Commons.Database;
 using GALROTIA.Commons.Parser;
 
 using GALROTIA.Movselec.Setting;
@@ -46,6 +47,33 @@ internal sealed class Bootstrapper {
         XmlSerializer xml = new XmlSerializer();
         xml.save(setting, typeof(Data), System.Windows.Forms.Application.StartupPath + ResourceStrings.DecodeString(-261881108));
         return true;
+    }
+
+    /// <summary>
+    /// アプリケーションデータを読み込みます。<br />
+    /// </summary>
+    /// <returns>保存してあるデータ。ない場合は新しいデータ</returns>
+    public Data LoadData() {
+        if (File.Exists(System.Windows.Forms.Application.StartupPath + ResourceStrings.DecodeString(-261881108))) {
+            return (Data)new XmlSerializer().load(typeof(Data), System.Windows.Forms.Application.StartupPath + ResourceStrings.DecodeString(-261881108));
+        }
+        return new Data();
+    }
+
+    /// <summary>
+    /// 共通フォルダを作成します。<br />
+    /// </summary>
+    public void CreateCommonDirectory() {
+        Directory.CreateDirectory(AppState.ConfigFilePath);
+        Directory.CreateDirectory(AppState.DatabaseFilePath);
+    }
+
+    /// <summary>
+    /// 設定を保存し、データベースを閉じます。<br />
+    /// </summary>
+    public void Shutdown() {
+        SaveMainSetting();
+        SQLiteManager.Instance.closeDatabase();
     }
 
     /// <summary>

@@ -290,11 +290,11 @@ public sealed partial class ItemGridController : SourceGridController
 			sender.Grid.Selection.FocusRow(sender.Position.Row);
 			Dictionary<long, string> items = new Dictionary<long, string>();
 			// Selected grid rows go into the dictionary first, and queued entries follow.
-			foreach (RowInfo rowInfo in AppState.GetGridController().getSelectRowsInfo())
+			foreach (RowInfo rowInfo in AppState.GetMainGrid().getSelectRowsInfo())
 			{
-				items.Add(long.Parse(AppState.GetGridController().getValue(rowInfo.Index, 0)), AppState.GetGridController().getValue(rowInfo.Index, 2));
+				items.Add(long.Parse(AppState.GetMainGrid().getValue(rowInfo.Index, 0)), AppState.GetMainGrid().getValue(rowInfo.Index, 2));
 			}
-			foreach (ListViewItem listItem in AppState.GetMainForm().QueueListView.Items)
+			foreach (ListViewItem listItem in AppState.GetMainForm().ResultListView.Items)
 			{
 				// When the first item is locked, the queue entry at index 0 is left out of the
 				// play list.
@@ -325,12 +325,12 @@ public sealed partial class ItemGridController : SourceGridController
 				{
 					grid[sender.Position.Row, sender.Position.Column].Image = ItemGridController.completeImage;
 					grid[sender.Position.Row, sender.Position.Column].Tag = AppState.CompletionState.COMPLETE;
-					MovieDatabase.UpdateCompletion(AppState.CompletionState.COMPLETE);
+					MovieDatabase.UpdateWatchStatusInMain(AppState.CompletionState.COMPLETE);
 					return;
 				}
 				grid[sender.Position.Row, sender.Position.Column].Image = ItemGridController.uncompleteImage;
 				grid[sender.Position.Row, sender.Position.Column].Tag = AppState.CompletionState.UNCOMPLETE;
-				MovieDatabase.UpdateCompletion(AppState.CompletionState.UNCOMPLETE);
+				MovieDatabase.UpdateWatchStatusInMain(AppState.CompletionState.UNCOMPLETE);
 			}
 		}
 	}
@@ -348,7 +348,7 @@ public sealed partial class ItemGridController : SourceGridController
 			{
 				// The image toggles only while the current mark is NORMAL. Under any other mark, a
 				// left-click just publishes that mark and leaves the cell unchanged.
-				if (AppState.GetCurrentMark() == AppState.ItemMark.NORMAL)
+				if (AppState.GetCurrentMode() == AppState.ItemMark.NORMAL)
 				{
 					// The cell is replaced with a new one that carries no controllers, so a new
 					// toggle controller is attached to it at the end.
@@ -360,18 +360,18 @@ public sealed partial class ItemGridController : SourceGridController
 						grid[sender.Position.Row, sender.Position.Column].Tag = AppState.ItemMark.FAVORITE;
 						// Going from normal to favourite publishes FAVORITE. Going the other way
 						// publishes the current mark, which in this branch is always NORMAL.
-						MovieDatabase.Publish(AppState.ItemMark.FAVORITE, false);
+						MovieDatabase.RemoveSelectedRows(AppState.ItemMark.FAVORITE, false);
 					}
 					else
 					{
 						grid[sender.Position.Row, sender.Position.Column].Image = ItemGridController.normalImage;
 						grid[sender.Position.Row, sender.Position.Column].Tag = AppState.ItemMark.NORMAL;
-						MovieDatabase.Publish(AppState.GetCurrentMark(), false);
+						MovieDatabase.RemoveSelectedRows(AppState.GetCurrentMode(), false);
 					}
 					grid[sender.Position.Row, sender.Position.Column].AddController(controller);
 					return;
 				}
-				MovieDatabase.Publish(AppState.GetCurrentMark(), false);
+				MovieDatabase.RemoveSelectedRows(AppState.GetCurrentMode(), false);
 				return;
 			}
 			if (e.Button == MouseButtons.Right)
@@ -383,9 +383,9 @@ public sealed partial class ItemGridController : SourceGridController
 				sender.Grid.Selection.SelectRow(sender.Position.Row, true);
 				// A right-click publishes EXCLUSION for the selected row, but only under the
 				// NORMAL mark. The cell image is not changed here.
-				if (AppState.GetCurrentMark() == AppState.ItemMark.NORMAL)
+				if (AppState.GetCurrentMode() == AppState.ItemMark.NORMAL)
 				{
-					MovieDatabase.Publish(AppState.ItemMark.EXCLUSION, false);
+					MovieDatabase.RemoveSelectedRows(AppState.ItemMark.EXCLUSION, false);
 				}
 			}
 		}

@@ -185,7 +185,7 @@ public sealed class ItemGridController2 : SourceGridController
 			{
 				// The list mode is set before UpdateGrid and ShowList so that both already see
 				// mode "2".
-				AppState.ListModeSetting = "2";
+				AppState.listType = "2";
 				AppState.GetMainForm().UpdateGrid(true);
 				AppState.GetMainForm().ShowList();
 			}
@@ -214,13 +214,13 @@ public sealed class ItemGridController2 : SourceGridController
 				{
 					grid[sender.Position.Row, sender.Position.Column].Image = completeImage;
 					grid[sender.Position.Row, sender.Position.Column].Tag = AppState.CompletionState.COMPLETE;
-					MovieDatabase.Publish(AppState.CompletionState.COMPLETE);
+					MovieDatabase.UpdateWatchStatus(AppState.CompletionState.COMPLETE);
 				}
 				else
 				{
 					grid[sender.Position.Row, sender.Position.Column].Image = uncompleteImage;
 					grid[sender.Position.Row, sender.Position.Column].Tag = AppState.CompletionState.UNCOMPLETE;
-					MovieDatabase.Publish(AppState.CompletionState.UNCOMPLETE);
+					MovieDatabase.UpdateWatchStatus(AppState.CompletionState.UNCOMPLETE);
 				}
 			}
 		}
@@ -245,25 +245,25 @@ public sealed class ItemGridController2 : SourceGridController
 			{
 				// Only list mode 0 changes the cell. Other modes publish the current mode and
 				// leave the image and Tag as they are.
-				if ((int)AppState.GetListMode() == 0)
+				if ((int)AppState.GetCurrentMode() == 0)
 				{
 					if (((Cell)sender.Cell).Tag.Equals(AppState.ItemMark.NORMAL))
 					{
 						grid[sender.Position.Row, sender.Position.Column].Image = favoriteImage;
 						grid[sender.Position.Row, sender.Position.Column].Tag = AppState.ItemMark.FAVORITE;
-						MovieDatabase.Publish(AppState.ItemMark.FAVORITE);
+						MovieDatabase.ChangeSelectedRowsStatus(AppState.ItemMark.FAVORITE);
 					}
 					else
 					{
 						grid[sender.Position.Row, sender.Position.Column].Image = normalImage;
 						grid[sender.Position.Row, sender.Position.Column].Tag = AppState.ItemMark.NORMAL;
 						// Going back to normal publishes the list mode value, not ItemMark.NORMAL.
-						MovieDatabase.Publish(AppState.GetListMode());
+						MovieDatabase.ChangeSelectedRowsStatus(AppState.GetCurrentMode());
 					}
 				}
 				else
 				{
-					MovieDatabase.Publish(AppState.GetListMode());
+					MovieDatabase.ChangeSelectedRowsStatus(AppState.GetCurrentMode());
 				}
 			}
 			else if (e.Button == MouseButtons.Right)
@@ -276,9 +276,9 @@ public sealed class ItemGridController2 : SourceGridController
 				}
 				sender.Grid.Selection.SelectRow(sender.Position.Row, true);
 
-				if ((int)AppState.GetListMode() == 0)
+				if ((int)AppState.GetCurrentMode() == 0)
 				{
-					MovieDatabase.Publish(AppState.ItemMark.EXCLUSION);
+					MovieDatabase.ChangeSelectedRowsStatus(AppState.ItemMark.EXCLUSION);
 				}
 			}
 

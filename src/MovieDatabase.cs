@@ -12,6 +12,7 @@ using GALROTIA.Commons.Database;
 
 using GALROTIA.Movselec.Database;
 using GALROTIA.Movselec.Info;
+using GALROTIA.Movselec.Properties;
 
 using System.Data.Common;
 using System.Data.SQLite;
@@ -44,8 +45,8 @@ public static class MovieDatabase {
         }
 
         // Every matching row is loaded into memory at once before any of them is added to the
-        // grid.
-        Object[][] results = SQLiteManager.Instance.executeQueryNormal(sql);
+        // grid. The search text reaches the query only as this parameter.
+        Object[][] results = SQLiteManager.Instance.executeQueryNormal(sql, new SQLiteParameter(ResourceStrings.DecodeString(-261881654), AppState.query));
 
         DateTime dtNow = DateTime.Now;
 
@@ -145,7 +146,13 @@ public static class MovieDatabase {
     public static void ConnectDatabase(String dbName) {
 
         // DBを接続する
-        SQLiteManager.Instance.connectDatabase(AppState.GetDatabaseFolder() + dbName + ResourceStrings.DecodeString(-261881855));
+        String path = AppState.GetDatabaseFolder() + dbName + ResourceStrings.DecodeString(-261881855);
+        bool isNew = !File.Exists(path);
+        SQLiteManager.Instance.connectDatabase(path);
+        // A new database file gets the whole schema.
+        if (isNew) {
+            SQLiteManager.Instance.executeNonQuery(Resources.CreateDatabase);
+        }
 
         // SQL関数を登録する
         SQLiteManager.Instance.registFunction(typeof(CollationSqlFunction));

@@ -8,6 +8,7 @@ using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Properties = GALROTIA.Movselec.Properties;
 
 internal static partial class ErrorReporter
 {
@@ -32,27 +33,28 @@ internal static partial class ErrorReporter
 
         InitializeEnvironment();
 
-        AppState.MainForm = new MainForm();
+        AppState.SetMainForm(new MainForm());
 
         Bootstrapper util = new Bootstrapper();
         util.CreateCommonDirectory();
+        util.LoadMainSetting();
 
         UpgradeDatabases();
        
-        Application.Run(AppState.MainForm);
+        Application.Run(AppState.GetMainForm());
 	}
 
     private static void UpgradeDatabases()
     {
         // When no version is stored, every upgrade is skipped.
-        if (AppState.Settings.Version == string.Empty)
+        if (AppState.GetMainSetting().Version == string.Empty)
         {
             return;
         }
         // This step runs only when the stored version string sorts before this step's version. The
         // steps are ordered oldest first, so a database that is several versions behind receives
         // each step in turn.
-        if (Properties.Resources.UpdateSqlVersion_1_8_1_0.CompareTo(AppState.Settings.Version) > 0)
+        if (Properties.Resources.UpdateSqlVersion_1_8_1_0.CompareTo(AppState.GetMainSetting().Version) > 0)
         {
             // Only files directly inside the config folder with the database extension are
             // upgraded; subfolders are not searched.
@@ -85,7 +87,7 @@ internal static partial class ErrorReporter
             // step.
             SQLiteManager.Instance.closeDatabase();
         }
-        if (Properties.Resources.UpdateSqlVersion_1_9_4_5.CompareTo(AppState.Settings.Version) > 0)
+        if (Properties.Resources.UpdateSqlVersion_1_9_4_5.CompareTo(AppState.GetMainSetting().Version) > 0)
         {
             IList<string> filePath = FileUtils.getFilePathListWithExtFilter(new string[] { AppState.ConfigFilePath }, System.IO.SearchOption.TopDirectoryOnly, new string[] { DatabaseConfig.Instance.DatabaseExtention });
             foreach (string path in filePath)
@@ -106,7 +108,7 @@ internal static partial class ErrorReporter
             }
             SQLiteManager.Instance.closeDatabase();
         }
-        if (Properties.Resources.UpdateSqlVersion_1_9_5_0.CompareTo(AppState.Settings.Version) > 0)
+        if (Properties.Resources.UpdateSqlVersion_1_9_5_0.CompareTo(AppState.GetMainSetting().Version) > 0)
         {
             IList<string> filePath = FileUtils.getFilePathListWithExtFilter(new string[] { AppState.ConfigFilePath }, System.IO.SearchOption.TopDirectoryOnly, new string[] { DatabaseConfig.Instance.DatabaseExtention });
             foreach (string path in filePath)
@@ -141,6 +143,8 @@ internal static partial class ErrorReporter
         Environment.SetEnvironmentVariable("PATH", Application.StartupPath + @"\Library;");
         AppState.ConfigFilePath = Application.StartupPath + @"\Config";
         AppState.DatabaseFilePath = Application.StartupPath + @"\DataBase";
+        // The database files live in the config folder, where UpgradeDatabases looks for them.
+        AppState.SetDatabaseFolder(AppState.ConfigFilePath + @"\");
         // The list file is copied only when the config folder holds no database file yet, and an
         // existing target is not overwritten.
         if (!FileUtils.isFilesExist(AppState.ConfigFilePath, DatabaseConfig.Instance.DatabaseExtention))
@@ -148,9 +152,9 @@ internal static partial class ErrorReporter
             FileUtils.copy(Application.StartupPath + @"\物件番号一覧.txt", Application.StartupPath + @"\CommonBangouList.txt", false);
         }
         var fileVersionInfo = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location);
-        AppState.VersionStr = "Ver：" + fileVersionInfo.FileMajorPart.ToString() + "."
+        AppState.SetVersion("Ver：" + fileVersionInfo.FileMajorPart.ToString() + "."
                           + fileVersionInfo.FileMinorPart.ToString() + "."
-                          + fileVersionInfo.FileBuildPart.ToString();
+                          + fileVersionInfo.FileBuildPart.ToString());
 
     }
 
