@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using SourceGrid;
 using Xunit;
@@ -13,8 +14,22 @@ using Xunit;
 /// </summary>
 internal static class Harness
 {
-    public static readonly string StartupPath = Application.StartupPath;
+    public static readonly string StartupPath = UseOutputFolder();
     public static readonly string ConfigPath = Path.Combine(StartupPath, "Config");
+
+    [DllImport("__Internal")]
+    private static extern int mono_runtime_set_main_args(int argc, string[] argv);
+
+    /// <summary>
+    /// vstest starts the test host from the SDK's folder, and Mono's Application.StartupPath is the
+    /// folder of the first command-line argument: it is pointed at this output folder, which holds
+    /// the program and its files.
+    /// </summary>
+    private static string UseOutputFolder()
+    {
+        mono_runtime_set_main_args(1, new[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MovieSelector.exe") });
+        return Application.StartupPath;
+    }
 
     /// <summary>Removes what an earlier run left: databases, settings, data and log files.</summary>
     public static void Reset()
@@ -87,10 +102,49 @@ internal static class Harness
         }
     }
 
+    /// <summary>Drops files on the main window.</summary>
+    public static void Drop(MainForm form, params string[] paths)
+    {
+        Call(form, "OnDragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, paths), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+    }
+
+    /// <summary>Runs act on the first open form of type T once it shows, e.g. a dialog opened next.</summary>
+    public static void OnDialog<T>(Action<T> act) where T : Form
+    {
+        Timer timer = new Timer();
+        timer.Interval = 100;
+        timer.Tick += (sender, e) =>
+        {
+            foreach (Form open in Application.OpenForms)
+            {
+                if (open is T && open.Visible && open != AppState.GetMainForm())
+                {
+                    timer.Stop();
+                    act((T)open);
+                    return;
+                }
+            }
+        };
+        timer.Start();
+    }
+
+    /// <summary>The first value of a query on the program's open database.</summary>
+    public static long Scalar(string sql)
+    {
+        return Convert.ToInt64(GALROTIA.Commons.Database.SQLiteManager.Instance.executeQueryOnlyOne(sql));
+    }
+
+    /// <summary>A new folder for a test's movie files.</summary>
+    public static string NewFolder()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "movsel-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        return folder;
+    }
+
     /// <summary>A silent PCM wave file of the given length, which TagLib reads a duration from.</summary>
     public static string MakeMovie(string folder, string name, int seconds)
     {
-        Directory.CreateDirectory(folder);
         string path = Path.Combine(folder, name);
         int data = seconds * 8000 * 2;
         using (BinaryWriter w = new BinaryWriter(File.Create(path)))
