@@ -50,6 +50,7 @@ public sealed partial class ImportForm : Form
 		// 
 		// inputTextBox
 		// 
+		this.inputTextBox.AcceptsReturn = true;
 		this.inputTextBox.Location = new System.Drawing.Point(12, 12);
 		this.inputTextBox.Multiline = true;
 		this.inputTextBox.Name = "inputTextBox";
