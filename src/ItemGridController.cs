@@ -14,8 +14,8 @@ using ColumnHeader = SourceGrid.Cells.ColumnHeader;
 public sealed partial class ItemGridController : SourceGridController
 {
 	/// <summary>
-	/// These images are static, so all controller instances share them. Each call to initialGrid
-	/// loads new copies from the application folder.
+	/// These images are static, so all controller instances share them. The first call to
+	/// initialGrid loads them from the application folder.
 	/// </summary>
 	private static Bitmap favoriteImage;
 
@@ -85,10 +85,13 @@ public sealed partial class ItemGridController : SourceGridController
 		// Rows are 1.5 times the measured text height. For example, text 14 pixels high gives a
 		// row height of 21.
 		base.Grid.DefaultHeight = (int)(TextRenderer.MeasureText(ResourceStrings.DecodeString(-261879827), base.Grid.Font).Height * 1.5);
-		ItemGridController.favoriteImage = new Bitmap(AppState.GetApplicationPath() + ResourceStrings.DecodeString(-261879819));
-		ItemGridController.normalImage = new Bitmap(AppState.GetApplicationPath() + ResourceStrings.DecodeString(-261880051));
-		ItemGridController.completeImage = new Bitmap(AppState.GetApplicationPath() + ResourceStrings.DecodeString(-261880025));
-		ItemGridController.uncompleteImage = new Bitmap(AppState.GetApplicationPath() + ResourceStrings.DecodeString(-261880005));
+		if (ItemGridController.favoriteImage == null)
+		{
+			ItemGridController.favoriteImage = new Bitmap(AppState.GetApplicationPath() + ResourceStrings.DecodeString(-261879819));
+			ItemGridController.normalImage = new Bitmap(AppState.GetApplicationPath() + ResourceStrings.DecodeString(-261880051));
+			ItemGridController.completeImage = new Bitmap(AppState.GetApplicationPath() + ResourceStrings.DecodeString(-261880025));
+			ItemGridController.uncompleteImage = new Bitmap(AppState.GetApplicationPath() + ResourceStrings.DecodeString(-261880005));
+		}
 		this.defaultView = new SourceGrid.Cells.Views.Cell();
 		this.rightAlignView = new SourceGrid.Cells.Views.Cell();
 		this.boldView = new SourceGrid.Cells.Views.Cell();
@@ -198,7 +201,7 @@ public sealed partial class ItemGridController : SourceGridController
 		base.Grid[row, 10].AddController(this.rowSelectionController);
 		base.Grid[row, 12] = new Cell(item.Category());
 		base.Grid[row, 12].AddController(this.rowSelectionController);
-		base.Grid[row, 13] = new Cell(item.Title().Substring(0, 1).ToUpper());
+		base.Grid[row, 13] = new Cell(item.Title().Substring(0, Math.Min(1, item.Title().Length)).ToUpper());
 		base.Grid[row, 13].AddController(this.rowSelectionController);
 		base.Grid[row, 14] = new Cell(item.Rank());
 		base.Grid[row, 14].AddController(this.rowSelectionController);
@@ -354,7 +357,7 @@ public sealed partial class ItemGridController : SourceGridController
 					// toggle controller is attached to it at the end.
 					FavoriteToggleController controller = new FavoriteToggleController();
 					grid[sender.Position.Row, sender.Position.Column] = new Cell();
-					if (((Cell)sender.Cell).Tag.Equals(AppState.ItemMark.NORMAL))
+					if (AppState.ItemMark.NORMAL.Equals(((Cell)sender.Cell).Tag))
 					{
 						grid[sender.Position.Row, sender.Position.Column].Image = ItemGridController.favoriteImage;
 						grid[sender.Position.Row, sender.Position.Column].Tag = AppState.ItemMark.FAVORITE;

@@ -47,11 +47,14 @@ public sealed class ItemGridController2 : SourceGridController
 		//マルチセレクションを無効にする
 		base.Grid.Selection.EnableMultiSelection = false;
 
-		// Reloading these replaces the shared bitmaps for all grids that use this class.
-		favoriteImage = new Bitmap(AppState.GetImagePath() + "favorite.png");
-		normalImage = new Bitmap(AppState.GetImagePath() + "silhouette.png");
-		completeImage = new Bitmap(AppState.GetImagePath() + "star1.png");
-		uncompleteImage = new Bitmap(AppState.GetImagePath() + "star2.png");
+		// The shared bitmaps are loaded once, so a later grid or rebuild reuses them.
+		if (favoriteImage == null)
+		{
+			favoriteImage = new Bitmap(AppState.GetImagePath() + "favorite.png");
+			normalImage = new Bitmap(AppState.GetImagePath() + "silhouette.png");
+			completeImage = new Bitmap(AppState.GetImagePath() + "star1.png");
+			uncompleteImage = new Bitmap(AppState.GetImagePath() + "star2.png");
+		}
 	}
 
 	public override void addItem(ISourceGridItem itemvalue)

@@ -480,10 +480,10 @@ public static class MovieDatabase {
 
             tran.Commit();
         }
-        catch (SQLiteException ex) {
-            // Only SQLite errors roll back; any other exception leaves the transaction neither
-            // committed nor rolled back.
-            tran.Rollback();    // ロールバック
+        catch (Exception ex) {
+            // Any failure, a file the recycle bin cannot take among them, rolls back the whole
+            // selection.
+            tran?.Rollback();    // ロールバック
             throw ex;
         }
     }
@@ -562,7 +562,7 @@ public static class MovieDatabase {
             tran.Commit();
         }
         catch (SQLiteException ex) {
-            tran.Rollback();    // ロールバック
+            tran?.Rollback();    // ロールバック
             throw ex;
         }
     }
@@ -602,9 +602,8 @@ public static class MovieDatabase {
         }
 
         if (!string.IsNullOrEmpty(date)) {
-            // The number is parsed to drop leading zeros, so "05" becomes "5"; a value over
-            // Int32.MaxValue throws.
-            return Int32.Parse(date).ToString();
+            // Leading zeros are dropped, so "05" becomes "5" and "00" becomes "0", at any length.
+            return date.TrimStart('0').PadLeft(1, '0');
         }
 
         // null means no number was found, and that null becomes part of the registration key.
@@ -717,7 +716,7 @@ public static class MovieDatabase {
             tran.Commit();
         }
         catch (SQLiteException ex) {
-            tran.Rollback();    // ロールバック
+            tran?.Rollback();    // ロールバック
             throw ex;
         }
     }
@@ -749,7 +748,7 @@ public static class MovieDatabase {
             tran.Commit();
         }
         catch (SQLiteException ex) {
-            tran.Rollback();    // ロールバック
+            tran?.Rollback();    // ロールバック
             throw ex;
         }
     }

@@ -80,7 +80,7 @@ internal static partial class ErrorReporter
                     tran.Commit();
                 }
                 catch (SQLiteException) {
-                    tran.Rollback();
+                    tran?.Rollback();
                 }
             }
             // Closing here means no connection to the last upgraded file stays open after the
@@ -103,7 +103,7 @@ internal static partial class ErrorReporter
                 }
                 catch (SQLiteException)
                 {
-                    tran.Rollback();
+                    tran?.Rollback();
                 }
             }
             SQLiteManager.Instance.closeDatabase();
@@ -126,7 +126,7 @@ internal static partial class ErrorReporter
                 }
                 catch (SQLiteException)
                 {
-                    tran.Rollback();
+                    tran?.Rollback();
                 }
             }
             SQLiteManager.Instance.closeDatabase();

@@ -70,6 +70,10 @@ public class ListTests
             Assert.Equal("0" + ResourceStrings.DecodeString(-261878392) + "0", main[1, 12].Value);
             Assert.Equal(2, Series(form)[1, 3].Value);
             Assert.Equal(9L, Harness.Scalar("SELECT status FROM movie_db_main WHERE title = 'First'"));
+
+            // A number too long for an int, such as a timestamp, is still the episode number.
+            this.DropMovies(form, "20261213201822.wav");
+            Assert.Equal(1L, Harness.Scalar("SELECT COUNT(*) FROM movie_db_main WHERE episode = '20261213201822'"));
         });
     }
 
@@ -146,7 +150,14 @@ public class ListTests
             Assert.False(File.Exists(Path.Combine(this.folder, "C.wav")));
             Assert.True(File.Exists(Path.Combine(this.folder, "Trash", "files", "C.wav")));
             Assert.Equal(2, main.RowsCount);
+
+            // A file the trash cannot take is rolled back, so a later mark is kept at the next start.
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(this.folder, "A.wav"));
+            Harness.Press(main, 1, 4, MouseButtons.Left);
+            Assert.ThrowsAny<IOException>(() => Click(form, "toolStripMenuItem4"));
+            Click(form, "toolStripMenuItem1");
         });
+        Harness.Run(form => Assert.Equal(9L, Harness.Scalar("SELECT status FROM movie_db_main WHERE title = 'A'")));
     }
 
     [Fact]

@@ -113,6 +113,8 @@ CREATE TABLE interview (id INTEGER PRIMARY KEY, query TEXT NOT NULL, searched TE
         Execute(good, OldSchema + steps181);
         // The last script of step 1.9.5 fails on this file, after the first two have run.
         Execute(failing, OldSchema + steps181 + Resources.CreatePrivateFlagMovieDbMainTable);
+        // No transaction can begin on a file that is not a database: the upgrade passes it by.
+        File.WriteAllText(Path.Combine(Harness.ConfigPath, "c" + ResourceStrings.DecodeString(-261881855)), "not a database");
         WriteSettings("Ver：1.9.4");
 
         Harness.Run(form => { });
