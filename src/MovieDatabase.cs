@@ -419,8 +419,8 @@ public static class MovieDatabase {
     /// <param name="moveFileToRecycleBin">物理ファイルを削除する場合trueを指定</param>
     public static void RemoveSelectedRows(AppState.ItemMark movListMode, bool moveFileToRecycleBin) {
 
-        // All status changes for the selection are made in one transaction, so an SQLite error
-        // undoes all of them.
+        // All status changes for the selection are made in one transaction, so any error undoes
+        // all of them.
         SQLiteTransaction tran = null;
 
         try {
