@@ -109,12 +109,11 @@ internal sealed class Bootstrapper {
 
         MainSetting setting = new MainSetting();
         setting.Version = AppState.GetVersion();
-        // The form fields are read into setting names that do not match them, so a mapping change
-        // here alters what the file means.
-        setting.MpchcPath = AppState.GetMainForm().UrlTextBox.Text;
-        setting.ScreenNo = AppState.GetMainForm().ModeComboBox.SelectedIndex;
-        setting.Fullscreen = AppState.GetMainForm().AutoStartCheckBox.Checked;
-        setting.LimitCount = (int) AppState.GetMainForm().ThreadCountBox.Value;
+        // Each setting is read from the form field that shows it.
+        setting.MpchcPath = AppState.GetMainForm().PlayerPathTextBox.Text;
+        setting.ScreenNo = AppState.GetMainForm().MonitorComboBox.SelectedIndex;
+        setting.Fullscreen = AppState.GetMainForm().FullscreenCheckBox.Checked;
+        setting.LimitCount = (int) AppState.GetMainForm().LimitCountBox.Value;
         // These values were never edited on the form, so they are copied from the loaded settings;
         // those must already be loaded.
         setting.Extension = AppState.GetMainSetting().Extension;             // 拡張子

@@ -297,7 +297,7 @@ public sealed partial class ItemGridController : SourceGridController
 			{
 				items.Add(long.Parse(AppState.GetMainGrid().getValue(rowInfo.Index, 0)), AppState.GetMainGrid().getValue(rowInfo.Index, 2));
 			}
-			foreach (ListViewItem listItem in AppState.GetMainForm().ResultListView.Items)
+			foreach (ListViewItem listItem in AppState.GetMainForm().QueueListView.Items)
 			{
 				// When the first item is locked, the queue entry at index 0 is left out of the
 				// play list.

@@ -11,12 +11,12 @@ partial class MainForm
         this.components = new System.ComponentModel.Container();
         this.groupBox1 = new System.Windows.Forms.GroupBox();
         this.label1 = new System.Windows.Forms.Label();
-        this.UrlTextBox = new System.Windows.Forms.TextBox();
+        this.PlayerPathTextBox = new System.Windows.Forms.TextBox();
         this.label2 = new System.Windows.Forms.Label();
-        this.ModeComboBox = new System.Windows.Forms.ComboBox();
-        this.AutoStartCheckBox = new System.Windows.Forms.CheckBox();
+        this.MonitorComboBox = new System.Windows.Forms.ComboBox();
+        this.FullscreenCheckBox = new System.Windows.Forms.CheckBox();
         this.label6 = new System.Windows.Forms.Label();
-        this.ThreadCountBox = new System.Windows.Forms.NumericUpDown();
+        this.LimitCountBox = new System.Windows.Forms.NumericUpDown();
         this.groupBox2 = new System.Windows.Forms.GroupBox();
         this.button2 = new System.Windows.Forms.Button();
         this.button4 = new System.Windows.Forms.Button();
@@ -50,7 +50,7 @@ partial class MainForm
         this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
         this.toolStripMenuItem12 = new System.Windows.Forms.ToolStripMenuItem();
         this.toolStripMenuItem13 = new System.Windows.Forms.ToolStripMenuItem();
-        this.ResultListView = new System.Windows.Forms.ListView();
+        this.QueueListView = new System.Windows.Forms.ListView();
         this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
         this.columnHeader2 = new System.Windows.Forms.ColumnHeader();
         this.columnHeader3 = new System.Windows.Forms.ColumnHeader();
@@ -81,7 +81,7 @@ partial class MainForm
         this.toolStripMenuItem25 = new System.Windows.Forms.ToolStripMenuItem();
         this.toolStripSeparator6 = new System.Windows.Forms.ToolStripSeparator();
         this.groupBox1.SuspendLayout();
-        ((System.ComponentModel.ISupportInitialize)(this.ThreadCountBox)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.LimitCountBox)).BeginInit();
         this.groupBox2.SuspendLayout();
         this.groupBox3.SuspendLayout();
         this.GridContextMenu.SuspendLayout();
@@ -95,12 +95,12 @@ partial class MainForm
         this.groupBox1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
         | System.Windows.Forms.AnchorStyles.Right)));
         this.groupBox1.Controls.Add(this.label1);
-        this.groupBox1.Controls.Add(this.UrlTextBox);
+        this.groupBox1.Controls.Add(this.PlayerPathTextBox);
         this.groupBox1.Controls.Add(this.label2);
-        this.groupBox1.Controls.Add(this.ModeComboBox);
-        this.groupBox1.Controls.Add(this.AutoStartCheckBox);
+        this.groupBox1.Controls.Add(this.MonitorComboBox);
+        this.groupBox1.Controls.Add(this.FullscreenCheckBox);
         this.groupBox1.Controls.Add(this.label6);
-        this.groupBox1.Controls.Add(this.ThreadCountBox);
+        this.groupBox1.Controls.Add(this.LimitCountBox);
         this.groupBox1.Location = new System.Drawing.Point(6, 620);
         this.groupBox1.Name = "groupBox1";
         this.groupBox1.Size = new System.Drawing.Size(1088, 52);
@@ -117,12 +117,12 @@ partial class MainForm
         this.label1.TabIndex = 0;
         this.label1.Text = "Path";
         // 
-        // UrlTextBox
+        // PlayerPathTextBox
         // 
-        this.UrlTextBox.Location = new System.Drawing.Point(60, 20);
-        this.UrlTextBox.Name = "UrlTextBox";
-        this.UrlTextBox.Size = new System.Drawing.Size(400, 20);
-        this.UrlTextBox.TabIndex = 1;
+        this.PlayerPathTextBox.Location = new System.Drawing.Point(60, 20);
+        this.PlayerPathTextBox.Name = "PlayerPathTextBox";
+        this.PlayerPathTextBox.Size = new System.Drawing.Size(400, 20);
+        this.PlayerPathTextBox.TabIndex = 1;
         // 
         // label2
         // 
@@ -133,24 +133,24 @@ partial class MainForm
         this.label2.TabIndex = 2;
         this.label2.Text = "Monitor";
         // 
-        // ModeComboBox
+        // MonitorComboBox
         // 
-        this.ModeComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-        this.ModeComboBox.FormattingEnabled = true;
-        this.ModeComboBox.Location = new System.Drawing.Point(530, 20);
-        this.ModeComboBox.Name = "ModeComboBox";
-        this.ModeComboBox.Size = new System.Drawing.Size(60, 21);
-        this.ModeComboBox.TabIndex = 3;
+        this.MonitorComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+        this.MonitorComboBox.FormattingEnabled = true;
+        this.MonitorComboBox.Location = new System.Drawing.Point(530, 20);
+        this.MonitorComboBox.Name = "MonitorComboBox";
+        this.MonitorComboBox.Size = new System.Drawing.Size(60, 21);
+        this.MonitorComboBox.TabIndex = 3;
         // 
-        // AutoStartCheckBox
+        // FullscreenCheckBox
         // 
-        this.AutoStartCheckBox.AutoSize = true;
-        this.AutoStartCheckBox.Location = new System.Drawing.Point(606, 22);
-        this.AutoStartCheckBox.Name = "AutoStartCheckBox";
-        this.AutoStartCheckBox.Size = new System.Drawing.Size(74, 17);
-        this.AutoStartCheckBox.TabIndex = 4;
-        this.AutoStartCheckBox.Text = "Fullscreen";
-        this.AutoStartCheckBox.UseVisualStyleBackColor = true;
+        this.FullscreenCheckBox.AutoSize = true;
+        this.FullscreenCheckBox.Location = new System.Drawing.Point(606, 22);
+        this.FullscreenCheckBox.Name = "FullscreenCheckBox";
+        this.FullscreenCheckBox.Size = new System.Drawing.Size(74, 17);
+        this.FullscreenCheckBox.TabIndex = 4;
+        this.FullscreenCheckBox.Text = "Fullscreen";
+        this.FullscreenCheckBox.UseVisualStyleBackColor = true;
         // 
         // label6
         // 
@@ -161,12 +161,12 @@ partial class MainForm
         this.label6.TabIndex = 5;
         this.label6.Text = "Limit count";
         // 
-        // ThreadCountBox
+        // LimitCountBox
         // 
-        this.ThreadCountBox.Location = new System.Drawing.Point(770, 20);
-        this.ThreadCountBox.Name = "ThreadCountBox";
-        this.ThreadCountBox.Size = new System.Drawing.Size(60, 20);
-        this.ThreadCountBox.TabIndex = 6;
+        this.LimitCountBox.Location = new System.Drawing.Point(770, 20);
+        this.LimitCountBox.Name = "LimitCountBox";
+        this.LimitCountBox.Size = new System.Drawing.Size(60, 20);
+        this.LimitCountBox.TabIndex = 6;
         // 
         // groupBox2
         // 
@@ -449,25 +449,25 @@ partial class MainForm
         this.toolStripMenuItem13.Text = "Uncomplete";
         this.toolStripMenuItem13.Click += new System.EventHandler(this.toolStripMenuItem13_Click);
         // 
-        // ResultListView
+        // QueueListView
         // 
-        this.ResultListView.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
+        this.QueueListView.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
         | System.Windows.Forms.AnchorStyles.Right)));
-        this.ResultListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+        this.QueueListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
         this.columnHeader1,
         this.columnHeader2,
         this.columnHeader3,
         this.columnHeader4,
         this.columnHeader5});
-        this.ResultListView.ContextMenuStrip = this.contextMenuStrip2;
-        this.ResultListView.FullRowSelect = true;
-        this.ResultListView.HideSelection = false;
-        this.ResultListView.Location = new System.Drawing.Point(532, 414);
-        this.ResultListView.Name = "ResultListView";
-        this.ResultListView.Size = new System.Drawing.Size(562, 200);
-        this.ResultListView.TabIndex = 5;
-        this.ResultListView.UseCompatibleStateImageBehavior = false;
-        this.ResultListView.View = System.Windows.Forms.View.Details;
+        this.QueueListView.ContextMenuStrip = this.contextMenuStrip2;
+        this.QueueListView.FullRowSelect = true;
+        this.QueueListView.HideSelection = false;
+        this.QueueListView.Location = new System.Drawing.Point(532, 414);
+        this.QueueListView.Name = "QueueListView";
+        this.QueueListView.Size = new System.Drawing.Size(562, 200);
+        this.QueueListView.TabIndex = 5;
+        this.QueueListView.UseCompatibleStateImageBehavior = false;
+        this.QueueListView.View = System.Windows.Forms.View.Details;
         // 
         // columnHeader1
         // 
@@ -620,7 +620,7 @@ partial class MainForm
         this.Controls.Add(this.groupBox3);
         this.Controls.Add(this.sourceGrid1);
         this.Controls.Add(this.sourceGrid2);
-        this.Controls.Add(this.ResultListView);
+        this.Controls.Add(this.QueueListView);
         this.Controls.Add(this.groupBox1);
         this.Controls.Add(this.label4);
         this.Controls.Add(this.label5);
@@ -633,7 +633,7 @@ partial class MainForm
         this.DragEnter += new System.Windows.Forms.DragEventHandler(this.MainForm_DragEnter);
         this.groupBox1.ResumeLayout(false);
         this.groupBox1.PerformLayout();
-        ((System.ComponentModel.ISupportInitialize)(this.ThreadCountBox)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.LimitCountBox)).EndInit();
         this.groupBox2.ResumeLayout(false);
         this.groupBox3.ResumeLayout(false);
         this.groupBox3.PerformLayout();

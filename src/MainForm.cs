@@ -15,18 +15,18 @@ public sealed partial class MainForm : Form
     private void MainForm_Load(object sender, EventArgs e)
     {
         MainSetting setting = AppState.GetMainSetting();
-        this.UrlTextBox.Text = setting.MpchcPath;
+        this.PlayerPathTextBox.Text = setting.MpchcPath;
         for (int i = 0; i < Screen.AllScreens.Length; i++)
         {
-            this.ModeComboBox.Items.Add((i + 1).ToString());
+            this.MonitorComboBox.Items.Add((i + 1).ToString());
         }
         // A monitor saved in an earlier session may no longer be attached.
-        if (setting.ScreenNo < this.ModeComboBox.Items.Count)
+        if (setting.ScreenNo < this.MonitorComboBox.Items.Count)
         {
-            this.ModeComboBox.SelectedIndex = setting.ScreenNo;
+            this.MonitorComboBox.SelectedIndex = setting.ScreenNo;
         }
-        this.AutoStartCheckBox.Checked = setting.Fullscreen;
-        this.ThreadCountBox.Value = setting.LimitCount;
+        this.FullscreenCheckBox.Checked = setting.Fullscreen;
+        this.LimitCountBox.Value = setting.LimitCount;
         AppState.SetCurrentMode((AppState.ItemMark) setting.MovListMode);
         this.VersionLabel.Text = AppState.GetVersion();
 
@@ -73,7 +73,7 @@ public sealed partial class MainForm : Form
     /// <param name="items">ids and paths of the files</param>
     public void PlayItems(Dictionary<long, string> items)
     {
-        if (string.IsNullOrEmpty(this.UrlTextBox.Text))
+        if (string.IsNullOrEmpty(this.PlayerPathTextBox.Text))
         {
             MessageBox.Show(this, "Set the player path first.", this.Text);
             return;
@@ -83,13 +83,13 @@ public sealed partial class MainForm : Form
         {
             arguments += "\"" + path + "\" ";
         }
-        if (this.AutoStartCheckBox.Checked)
+        if (this.FullscreenCheckBox.Checked)
         {
             arguments += "/fullscreen ";
         }
-        arguments += "/monitor " + (this.ModeComboBox.SelectedIndex + 1);
+        arguments += "/monitor " + (this.MonitorComboBox.SelectedIndex + 1);
 
-        ProcessStartInfo startInfo = new ProcessStartInfo(this.UrlTextBox.Text, arguments);
+        ProcessStartInfo startInfo = new ProcessStartInfo(this.PlayerPathTextBox.Text, arguments);
         startInfo.UseShellExecute = false;
         this.process = Process.Start(startInfo);
     }
@@ -275,7 +275,7 @@ public sealed partial class MainForm : Form
             item.SubItems.Add(grid.getValue(row.Index, 6));
             item.SubItems.Add(grid.getValue(row.Index, 0));
             item.SubItems.Add(grid.getValue(row.Index, 2));
-            this.ResultListView.Items.Add(item);
+            this.QueueListView.Items.Add(item);
         }
     }
 
@@ -348,9 +348,9 @@ public sealed partial class MainForm : Form
     // Queue: remove the selected entries
     private void toolStripMenuItem14_Click(object sender, EventArgs e)
     {
-        while (this.ResultListView.SelectedItems.Count > 0)
+        while (this.QueueListView.SelectedItems.Count > 0)
         {
-            this.ResultListView.Items.Remove(this.ResultListView.SelectedItems[0]);
+            this.QueueListView.Items.Remove(this.QueueListView.SelectedItems[0]);
         }
     }
 }

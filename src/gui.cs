@@ -25,10 +25,10 @@ public sealed partial class MainForm : System.Windows.Forms.Form
     private System.Windows.Forms.Label label2;
     private System.Windows.Forms.GroupBox groupBox2;
     private System.Windows.Forms.Button button2;
-    public System.Windows.Forms.CheckBox AutoStartCheckBox;
-    public System.Windows.Forms.ComboBox ModeComboBox;
-    public System.Windows.Forms.NumericUpDown ThreadCountBox;
-    public System.Windows.Forms.TextBox UrlTextBox;
+    public System.Windows.Forms.CheckBox FullscreenCheckBox;
+    public System.Windows.Forms.ComboBox MonitorComboBox;
+    public System.Windows.Forms.NumericUpDown LimitCountBox;
+    public System.Windows.Forms.TextBox PlayerPathTextBox;
     private System.Windows.Forms.Timer timer1;
     private System.Windows.Forms.ImageList imageList1;
     private System.Windows.Forms.ListView listView1;
@@ -88,7 +88,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
     private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem25;
     private System.Windows.Forms.Button button6;
     private System.Windows.Forms.Button button7;
-    public System.Windows.Forms.ListView ResultListView;
+    public System.Windows.Forms.ListView QueueListView;
     public System.Windows.Forms.Label VersionLabel;
 
     #region constructor

@@ -71,18 +71,18 @@ CREATE TABLE interview (id INTEGER PRIMARY KEY, query TEXT NOT NULL, searched TE
     {
         Harness.Run(form =>
         {
-            form.UrlTextBox.Text = "/opt/player/play";
-            form.AutoStartCheckBox.Checked = true;
-            form.ThreadCountBox.Value = 7;
+            form.PlayerPathTextBox.Text = "/opt/player/play";
+            form.FullscreenCheckBox.Checked = true;
+            form.LimitCountBox.Value = 7;
             Harness.Get<Button>(form, "button5").PerformClick();
         });
         AppState.SetCurrentMode(AppState.ItemMark.NORMAL);
         Harness.Run(form =>
         {
-            Assert.Equal("/opt/player/play", form.UrlTextBox.Text);
-            Assert.Equal(0, form.ModeComboBox.SelectedIndex);
-            Assert.True(form.AutoStartCheckBox.Checked);
-            Assert.Equal(7, form.ThreadCountBox.Value);
+            Assert.Equal("/opt/player/play", form.PlayerPathTextBox.Text);
+            Assert.Equal(0, form.MonitorComboBox.SelectedIndex);
+            Assert.True(form.FullscreenCheckBox.Checked);
+            Assert.Equal(7, form.LimitCountBox.Value);
             Assert.Equal(AppState.ItemMark.FAVORITE, AppState.GetCurrentMode());
         });
     }

@@ -24,20 +24,20 @@ public class QueueTests
         Harness.Run(form =>
         {
             Harness.Drop(form, a, b);
-            form.UrlTextBox.Text = player;
+            form.PlayerPathTextBox.Text = player;
             Grid main = ListTests.Main(form);
             Harness.Press(main, 1, 4, MouseButtons.Left);
             ListTests.Click(form, "toolStripMenuItem7");
-            Assert.Equal(ListTests.Id(main, 1), form.ResultListView.Items[0].SubItems[3].Text);
-            Assert.Equal(a, form.ResultListView.Items[0].SubItems[4].Text);
+            Assert.Equal(ListTests.Id(main, 1), form.QueueListView.Items[0].SubItems[3].Text);
+            Assert.Equal(a, form.QueueListView.Items[0].SubItems[4].Text);
 
             Harness.Press(main, 2, 4, MouseButtons.Left, 2);
             Harness.Get<Process>(form, "process").WaitForExit();
             Assert.Equal(new[] { b, a, "/monitor", "1" }, File.ReadAllLines(Path.Combine(folder, "player-args.txt")));
 
-            form.ResultListView.Items[0].Selected = true;
+            form.QueueListView.Items[0].Selected = true;
             ListTests.Click(form, "toolStripMenuItem14");
-            Assert.Empty(form.ResultListView.Items);
+            Assert.Empty(form.QueueListView.Items);
         });
     }
 }
