@@ -8,43 +8,43 @@ public sealed class DownloadItem : GALROTIA.Commons.Grid.ISourceGridItem
 {
 	private long itemId;
 
-	private long byteOffset;
-
-	private string title;
-
-	private string description;
-
-	private string url;
-
-	private string fileName;
+	private long seriesId;
 
 	private string filePath;
 
-	private int priority;
+	private string title;
 
-	private string category;
+	private string series;
 
-	private int rank;
+	private string duration;
 
-	private string checksum;
+	private string description;
 
 	private int status;
 
-	private string language;
+	private string resolution;
 
-	private string author;
+	private int playCount;
 
-	private string version;
+	private string fileDate;
 
-	private string notes;
+	private int rating;
+
+	private string memo;
+
+	private string playedAt;
+
+	private string registStamp;
+
+	private string tagId;
 
 	private int quality;
 
-	private string tags;
+	private string episode;
 
-	private int sequence;
+	private int completion;
 
-	private long length;
+	private long fileSize;
 
 	/// <summary>
 	/// ItemId is set to 0 explicitly. Every other field keeps its default of null or 0 until a
@@ -65,54 +65,14 @@ public sealed class DownloadItem : GALROTIA.Commons.Grid.ISourceGridItem
 		this.itemId = value;
 	}
 
-	public long ByteOffset()
+	public long SeriesId()
 	{
-		return byteOffset;
+		return seriesId;
 	}
 
-	public void ByteOffset(long value)
+	public void SeriesId(long value)
 	{
-		this.byteOffset = value;
-	}
-
-	public string Title()
-	{
-		return title;
-	}
-
-	public void Title(string value)
-	{
-		this.title = value;
-	}
-
-	public string Description()
-	{
-		return description;
-	}
-
-	public void Description(string value)
-	{
-		this.description = value;
-	}
-
-	public string Url()
-	{
-		return url;
-	}
-
-	public void Url(string value)
-	{
-		this.url = value;
-	}
-
-	public string FileName()
-	{
-		return fileName;
-	}
-
-	public void FileName(string value)
-	{
-		this.fileName = value;
+		this.seriesId = value;
 	}
 
 	public string FilePath()
@@ -125,44 +85,44 @@ public sealed class DownloadItem : GALROTIA.Commons.Grid.ISourceGridItem
 		this.filePath = value;
 	}
 
-	public int Priority()
+	public string Title()
 	{
-		return priority;
+		return title;
 	}
 
-	public void Priority(int value)
+	public void Title(string value)
 	{
-		this.priority = value;
+		this.title = value;
 	}
 
-	public string Category()
+	public string Series()
 	{
-		return category;
+		return series;
 	}
 
-	public void Category(string value)
+	public void Series(string value)
 	{
-		this.category = value;
+		this.series = value;
 	}
 
-	public int Rank()
+	public string Duration()
 	{
-		return rank;
+		return duration;
 	}
 
-	public void Rank(int value)
+	public void Duration(string value)
 	{
-		this.rank = value;
+		this.duration = value;
 	}
 
-	public string Checksum()
+	public string Description()
 	{
-		return checksum;
+		return description;
 	}
 
-	public void Checksum(string value)
+	public void Description(string value)
 	{
-		this.checksum = value;
+		this.description = value;
 	}
 
 	public int Status()
@@ -175,44 +135,84 @@ public sealed class DownloadItem : GALROTIA.Commons.Grid.ISourceGridItem
 		this.status = value;
 	}
 
-	public string Language()
+	public string Resolution()
 	{
-		return language;
+		return resolution;
 	}
 
-	public void Language(string value)
+	public void Resolution(string value)
 	{
-		this.language = value;
+		this.resolution = value;
 	}
 
-	public string Author()
+	public int PlayCount()
 	{
-		return author;
+		return playCount;
 	}
 
-	public void Author(string value)
+	public void PlayCount(int value)
 	{
-		this.author = value;
+		this.playCount = value;
 	}
 
-	public string Version()
+	public string FileDate()
 	{
-		return version;
+		return fileDate;
 	}
 
-	public void Version(string value)
+	public void FileDate(string value)
 	{
-		this.version = value;
+		this.fileDate = value;
 	}
 
-	public string Notes()
+	public int Rating()
 	{
-		return notes;
+		return rating;
 	}
 
-	public void Notes(string value)
+	public void Rating(int value)
 	{
-		this.notes = value;
+		this.rating = value;
+	}
+
+	public string Memo()
+	{
+		return memo;
+	}
+
+	public void Memo(string value)
+	{
+		this.memo = value;
+	}
+
+	public string PlayedAt()
+	{
+		return playedAt;
+	}
+
+	public void PlayedAt(string value)
+	{
+		this.playedAt = value;
+	}
+
+	public string RegistStamp()
+	{
+		return registStamp;
+	}
+
+	public void RegistStamp(string value)
+	{
+		this.registStamp = value;
+	}
+
+	public string TagId()
+	{
+		return tagId;
+	}
+
+	public void TagId(string value)
+	{
+		this.tagId = value;
 	}
 
 	public int Quality()
@@ -225,33 +225,33 @@ public sealed class DownloadItem : GALROTIA.Commons.Grid.ISourceGridItem
 		this.quality = value;
 	}
 
-	public string Tags()
+	public string Episode()
 	{
-		return tags;
+		return episode;
 	}
 
-	public void Tags(string value)
+	public void Episode(string value)
 	{
-		this.tags = value;
+		this.episode = value;
 	}
 
-	public int Sequence()
+	public int Completion()
 	{
-		return sequence;
+		return completion;
 	}
 
-	public void Sequence(int value)
+	public void Completion(int value)
 	{
-		this.sequence = value;
+		this.completion = value;
 	}
 
-	public long Length()
+	public long FileSize()
 	{
-		return length;
+		return fileSize;
 	}
 
-	public void Length(long value)
+	public void FileSize(long value)
 	{
-		this.length = value;
+		this.fileSize = value;
 	}
 }

@@ -114,55 +114,55 @@ public sealed partial class ItemGridController : SourceGridController
 		DownloadItem item = (DownloadItem)sourceItem;
 		ToolTipText toolTip = new ToolTipText();
 		toolTip.IsBalloon = false;
-		// Column 0 holds the item id and column 2 the title. The double-click handler reads both
+		// Column 0 holds the item id and column 2 the path. The double-click handler reads both
 		// back by index and parses column 0 with long.Parse, so these positions must stay in step
 		// with it.
 		base.Grid[row, 0] = new Cell(item.ItemId());
 		base.Grid[row, 0].AddController(this.rowSelectionController);
-		base.Grid[row, 2] = new Cell(item.Title());
+		base.Grid[row, 2] = new Cell(item.FilePath());
 		base.Grid[row, 2].AddController(this.rowSelectionController);
 		base.Grid[row, 1] = new Cell();
 		base.Grid[row, 1].AddController(this.rowSelectionController);
-		base.Grid[row, 1].ToolTipText = item.Title();
+		base.Grid[row, 1].ToolTipText = item.FilePath();
 		base.Grid[row, 1].AddController(toolTip);
-		base.Grid[row, 3] = new Cell(item.Url());
+		base.Grid[row, 3] = new Cell(item.Series());
 		base.Grid[row, 3].AddController(this.rowSelectionController);
-		base.Grid[row, 3].ToolTipText = item.Url();
+		base.Grid[row, 3].ToolTipText = item.Series();
 		base.Grid[row, 3].AddController(toolTip);
-		// The offset goes into the Tag only when it is positive. A zero or negative offset leaves
+		// The series id goes into the Tag only when it is positive. A zero or negative id leaves
 		// the Tag unset.
-		if (item.ByteOffset() > 0L)
+		if (item.SeriesId() > 0L)
 		{
-			base.Grid[row, 3].Tag = item.ByteOffset();
+			base.Grid[row, 3].Tag = item.SeriesId();
 		}
-		base.Grid[row, 4] = new Cell(item.Description());
-		base.Grid[row, 4].ToolTipText = item.Description();
+		base.Grid[row, 4] = new Cell(item.Title());
+		base.Grid[row, 4].ToolTipText = item.Title();
 		base.Grid[row, 4].AddController(this.rowSelectionController);
 		base.Grid[row, 4].AddController(toolTip);
-		int tagsNumber;
-		// Tags that parse as an int are stored as a number, so the column sorts numerically.
+		int episodeNumber;
+		// Episodes that parse as an int are stored as a number, so the column sorts numerically.
 		// Anything else is kept as text.
-		if (int.TryParse(item.Tags(), out tagsNumber))
+		if (int.TryParse(item.Episode(), out episodeNumber))
 		{
-			base.Grid[row, 5] = new Cell(tagsNumber);
+			base.Grid[row, 5] = new Cell(episodeNumber);
 		}
 		else
 		{
-			base.Grid[row, 5] = new Cell(item.Tags());
+			base.Grid[row, 5] = new Cell(item.Episode());
 		}
 		base.Grid[row, 5].AddController(this.rowSelectionController);
 		base.Grid[row, 5].View = this.rightAlignView;
-		base.Grid[row, 6] = new Cell(item.FileName());
+		base.Grid[row, 6] = new Cell(item.Duration());
 		base.Grid[row, 6].View = this.rightAlignView;
 		base.Grid[row, 6].AddController(this.rowSelectionController);
-		base.Grid[row, 7] = new Cell(item.FilePath());
+		base.Grid[row, 7] = new Cell(item.Description());
 		base.Grid[row, 7].AddController(this.rowSelectionController);
 		base.Grid[row, 8] = new Cell();
-		int priority = item.Priority();
-		// Priorities 1 and 2 both show as normal. Priority 9 is a favourite. Priority 0 is marked
+		int status = item.Status();
+		// Statuses 1 and 2 both show as normal. Status 9 is a favourite. Status 0 is marked
 		// as excluded and gets no image. Any other value leaves the cell without an image or a
 		// Tag.
-		switch (priority)
+		switch (status)
 		{
 			case 1:
 			case 2:
@@ -182,7 +182,7 @@ public sealed partial class ItemGridController : SourceGridController
 		// editor.
 		base.Grid[row, 8].Editor = null;
 		base.Grid[row, 9] = new Cell();
-		switch (item.Sequence())
+		switch (item.Completion())
 		{
 			case 1:
 				base.Grid[row, 9].Image = ItemGridController.completeImage;
@@ -195,24 +195,24 @@ public sealed partial class ItemGridController : SourceGridController
 		}
 		base.Grid[row, 9].AddController(this.completionToggleController);
 		base.Grid[row, 9].Editor = null;
-		// Column 10 keeps the raw priority alongside the image column. It has zero width in the
+		// Column 10 keeps the raw status alongside the image column. It has zero width in the
 		// layout.
-		base.Grid[row, 10] = new Cell(item.Priority());
+		base.Grid[row, 10] = new Cell(item.Status());
 		base.Grid[row, 10].AddController(this.rowSelectionController);
-		base.Grid[row, 12] = new Cell(item.Category());
+		base.Grid[row, 12] = new Cell(item.Resolution());
 		base.Grid[row, 12].AddController(this.rowSelectionController);
-		base.Grid[row, 13] = new Cell(item.Title().Substring(0, Math.Min(1, item.Title().Length)).ToUpper());
+		base.Grid[row, 13] = new Cell(item.FilePath().Substring(0, Math.Min(1, item.FilePath().Length)).ToUpper());
 		base.Grid[row, 13].AddController(this.rowSelectionController);
-		base.Grid[row, 14] = new Cell(item.Rank());
+		base.Grid[row, 14] = new Cell(item.PlayCount());
 		base.Grid[row, 14].AddController(this.rowSelectionController);
 		base.Grid[row, 14].View = this.rightAlignView;
-		base.Grid[row, 11] = new Cell(item.Checksum());
+		base.Grid[row, 11] = new Cell(item.FileDate());
 		base.Grid[row, 11].AddController(this.rowSelectionController);
-		base.Grid[row, 15] = new Cell(item.Status());
+		base.Grid[row, 15] = new Cell(item.Rating());
 		base.Grid[row, 15].AddController(this.rowSelectionController);
-		base.Grid[row, 16] = new Cell(item.Language());
+		base.Grid[row, 16] = new Cell(item.Memo());
 		base.Grid[row, 16].AddController(this.rowSelectionController);
-		base.Grid[row, 17] = new Cell(item.Author());
+		base.Grid[row, 17] = new Cell(item.PlayedAt());
 		base.Grid[row, 17].AddController(this.rowSelectionController);
 	}
 
@@ -304,7 +304,7 @@ public sealed partial class ItemGridController : SourceGridController
 				if (listItem.Index != 0 || !IsFirstItemLocked())
 				{
 					// Queue entries whose id is already present are skipped, so each id is played
-					// once. Queue sub-item 3 is read as the id and sub-item 4 as the title.
+					// once. Queue sub-item 3 is read as the id and sub-item 4 as the path.
 					if (!items.ContainsKey(long.Parse(listItem.SubItems[3].Text)))
 					{
 						items.Add(long.Parse(listItem.SubItems[3].Text), listItem.SubItems[4].Text);

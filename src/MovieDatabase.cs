@@ -89,51 +89,51 @@ public static class MovieDatabase {
         // Column 0 is parsed as a 32-bit integer, so an id above Int32.MaxValue throws here even
         // though it is stored as long.
         bean.ItemId((long) Int32.Parse(info[0].ToString()));
-        bean.Title(info[2].ToString());
-        bean.Description(info[4].ToString());
-        bean.Tags(info[5].ToString());
-        bean.Url(info[3].ToString());
+        bean.FilePath(info[2].ToString());
+        bean.Title(info[4].ToString());
+        bean.Episode(info[5].ToString());
+        bean.Series(info[3].ToString());
         // With no stored value, a fallback is built from the name of the folder that holds the
         // stored full path in column 2.
-        if (String.IsNullOrEmpty(bean.Url())) {
-            bean.Url(ResourceStrings.DecodeString(-261874641) + Path.GetFileName(Path.GetDirectoryName(bean.Title())) + ResourceStrings.DecodeString(-261874634));
+        if (String.IsNullOrEmpty(bean.Series())) {
+            bean.Series(ResourceStrings.DecodeString(-261874641) + Path.GetFileName(Path.GetDirectoryName(bean.FilePath())) + ResourceStrings.DecodeString(-261874634));
         }
-        bean.FileName( info[6].ToString());
-        bean.FilePath( info[7].ToString());
-        int playCount;
+        bean.Duration( info[6].ToString());
+        bean.Description( info[7].ToString());
+        int status;
         // A column that does not parse as an integer leaves the property unset instead of
         // throwing.
-        if (int.TryParse(info[10].ToString(), out playCount)) {
-            bean.Priority( playCount );
+        if (int.TryParse(info[10].ToString(), out status)) {
+            bean.Status( status );
         }
-        bean.Category( info[12].ToString());
-        int volumeMax;
-        if (int.TryParse(info[14].ToString(), out volumeMax)) {
-            bean.Rank( volumeMax );
+        bean.Resolution( info[12].ToString());
+        int playCount;
+        if (int.TryParse(info[14].ToString(), out playCount)) {
+            bean.PlayCount( playCount );
         }
         // Column 11 must hold at least 10 characters or Substring throws; for a timestamp like
         // "2020-01-02 03:04" it keeps the date part "2020-01-02".
-        bean.Checksum( info[11].ToString().Substring(0, 10));
+        bean.FileDate( info[11].ToString().Substring(0, 10));
         int rating;
         if (int.TryParse(info[15].ToString(), out rating)) {
-            bean.Status( rating );
+            bean.Rating( rating );
         }
-        bean.Language( info[16].ToString());
-        bean.Author( info[17].ToString());
-        bean.Version( info[18].ToString());
-        bean.Notes( info[19].ToString());
+        bean.Memo( info[16].ToString());
+        bean.PlayedAt( info[17].ToString());
+        bean.RegistStamp( info[18].ToString());
+        bean.TagId( info[19].ToString());
         // Column 9 can be database NULL; when set it is unboxed as long first, because SQLite
         // returns integers as Int64.
         if (!info[9].Equals(DBNull.Value)) {
-            bean.Sequence( (int) (long) info[9]);
+            bean.Completion( (int) (long) info[9]);
         }
-        int pe;
+        int seriesId;
         // A missing or non-numeric column 20 is stored as -1 so that callers can tell it apart
-        // from a real offset of 0.
-        if (int.TryParse(info[20].ToString(), out pe)) {
-            bean.ByteOffset( (long) pe );
+        // from a real id of 0.
+        if (int.TryParse(info[20].ToString(), out seriesId)) {
+            bean.SeriesId( (long) seriesId );
         } else {
-            bean.ByteOffset( -1L );
+            bean.SeriesId( -1L );
         }
 
         return bean;
@@ -179,13 +179,13 @@ public static class MovieDatabase {
 
         // Key order must match the Add after the insert, or a file already registered would be
         // inserted again.
-        if (!registSrcList.Contains(info.Length() + info.Tags() + info.FileName())) {
+        if (!registSrcList.Contains(info.FileSize() + info.Episode() + info.Duration())) {
             // This parameter is explicitly null; registDb adds its own value under the same name
             // only when none is present.
             param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261874627), null));
-            param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261880828), info.Length()));
-            param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261879962), info.Tags()));
-            param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261879955), info.FileName()));
+            param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261880828), info.FileSize()));
+            param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261879962), info.Episode()));
+            param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261879955), info.Duration()));
 
             // The item is built again so that changes made to the first copy do not reach the
             // insert.
@@ -193,12 +193,12 @@ public static class MovieDatabase {
 
             // Files whose duration came out as the fallback value from a failed metadata read are
             // not registered.
-            if (!ResourceStrings.DecodeString(-261874616).Equals(info.FileName())) {
+            if (!ResourceStrings.DecodeString(-261874616).Equals(info.Duration())) {
                 ResolveTitle(info);
                 info = registDb(info, param);
                 // The new key is added to the caller's list so that repeated paths later in the
                 // same batch take the other branch.
-                registSrcList.Add(info.Length() + info.Tags() + info.FileName());
+                registSrcList.Add(info.FileSize() + info.Episode() + info.Duration());
                 return;
             }
         } else {
@@ -219,7 +219,7 @@ public static class MovieDatabase {
     public static void ResolveTitle(DownloadItem item) {
         bool found = false;
         List<DbParameter> param = new List<DbParameter>();
-        string title = NormalizeTitle(item.Description());
+        string title = NormalizeTitle(item.Title());
         // Runs of spaces give empty words, and these are skipped below.
         string[] words = title.Split(' ');
         List<string> candidates = new List<string>();
@@ -248,10 +248,10 @@ public static class MovieDatabase {
             record = (object[]) SQLiteManager.Instance.executeQueryOneRecord(SqlQueries.SelectTagByName(), param);
             // An empty record, or one whose first column is not an integer id, counts as no match.
             if (record.Count > 0 && record[0] is long) {
-                item.Url(record[0].ToString());
-                // The matched text in the description is replaced with the tag's stored name from
+                item.Series(record[0].ToString());
+                // The matched text in the title is replaced with the tag's stored name from
                 // column 1.
-                item.Description(item.Description().Replace(candidate, record[1].ToString()));
+                item.Title(item.Title().Replace(candidate, record[1].ToString()));
                 param.Clear();
                 param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261881361), (long) record[0]));
                 // Matching a tag also refreshes its date.
@@ -264,7 +264,7 @@ public static class MovieDatabase {
 
         if (!found) {
             // A null here is what registDb checks to skip the series-completion lookup.
-            item.Url(null);
+            item.Series(null);
         }
     }
 
@@ -278,47 +278,47 @@ public static class MovieDatabase {
 
         // データベース用フィールドを作成
         info.ItemId(0L);
-        // The full path is kept in Title; CreateItemFromRow later builds its fallback from it.
-        info.Title(selectedPath);
-        info.Description(NormalizeTitle(Path.GetFileNameWithoutExtension(selectedPath)));
-        info.Tags(ExtractEpisodeNumber(Path.GetFileNameWithoutExtension(selectedPath)));
+        // The full path is kept in FilePath; CreateItemFromRow later builds its fallback from it.
+        info.FilePath(selectedPath);
+        info.Title(NormalizeTitle(Path.GetFileNameWithoutExtension(selectedPath)));
+        info.Episode(ExtractEpisodeNumber(Path.GetFileNameWithoutExtension(selectedPath)));
         // Size, episode number and duration text are filled in here because RegisterFile builds
         // its key from them.
-        info.Length(FileUtils.getFileSize(selectedPath));
-        info.Language(string.Empty);
-        info.Checksum(FileUtils.getUpdateDateTime(selectedPath));
-        info.Version(DateTime.Now.ToString(ResourceStrings.DecodeString(-261874585)));
-        info.Priority(1);
-        info.Rank(0);
-        info.Sequence(0);
-        info.Status(0);
+        info.FileSize(FileUtils.getFileSize(selectedPath));
+        info.Memo(string.Empty);
+        info.FileDate(FileUtils.getUpdateDateTime(selectedPath));
+        info.RegistStamp(DateTime.Now.ToString(ResourceStrings.DecodeString(-261874585)));
+        info.Status(1);
+        info.PlayCount(0);
+        info.Completion(0);
+        info.Rating(0);
 
         // メタデータの情報から再生時間と解像度を取得する
         TagLib.File meta;
         // Any failure to read metadata, including unsupported formats, falls back to the default
         // values in the catch block.
         try {
-            meta = TagLib.File.Create(info.Title());
+            meta = TagLib.File.Create(info.FilePath());
 
             // Durations of an hour or more use a format with hours; shorter ones use a separate
             // format.
             if (meta.Properties.Duration.Hours > 0) {
                 // The duration is added to DateTime(0) only so that it can be formatted; the date
                 // part is never used.
-                info.FileName(new DateTime(0).Add(meta.Properties.Duration).ToString(ResourceStrings.DecodeString(-261878671)));
+                info.Duration(new DateTime(0).Add(meta.Properties.Duration).ToString(ResourceStrings.DecodeString(-261878671)));
             }
             else {
-                info.FileName(new DateTime(0).Add(meta.Properties.Duration).ToString(ResourceStrings.DecodeString(-261878397)));
+                info.Duration(new DateTime(0).Add(meta.Properties.Duration).ToString(ResourceStrings.DecodeString(-261878397)));
             }
             // Resolution is width, a separator and height, e.g. 1920, 1080.
-            info.Category(meta.Properties.VideoWidth.ToString() + ResourceStrings.DecodeString(-261878392) + meta.Properties.VideoHeight);
-            info.FilePath(meta.Properties.Description);
+            info.Resolution(meta.Properties.VideoWidth.ToString() + ResourceStrings.DecodeString(-261878392) + meta.Properties.VideoHeight);
+            info.Description(meta.Properties.Description);
         }
         catch {
             // This fallback value is the one RegisterFile checks for to skip registration.
-            info.FileName(ResourceStrings.DecodeString(-261874563));
-            info.Category(string.Empty);
-            info.FilePath(string.Empty);
+            info.Duration(ResourceStrings.DecodeString(-261874563));
+            info.Resolution(string.Empty);
+            info.Description(string.Empty);
         }
 
         return info;
@@ -331,7 +331,7 @@ public static class MovieDatabase {
     /// <returns>登録したデータベース情報</returns>
     private static DownloadItem registDb(DownloadItem info, List<DbParameter> param) {
 
-        // The current list mode sets the priority; a mode with no case here keeps the default of
+        // The current list mode sets the status; a mode with no case here keeps the default of
         // 1.
         AppState.ItemMark mode = AppState.GetCurrentMode();
         switch (mode) {
@@ -339,14 +339,14 @@ public static class MovieDatabase {
                 // An active row in the sub grid overrides the tag found by ResolveTitle, using the
                 // id held in that row's Tag.
                 if (AppState.hasActiveRow && AppState.GetSubGrid().getActiveRowNo() != -1) {
-                    info.Url(AppState.GetSubGrid().Grid[AppState.GetSubGrid().getActiveRowNo(), 0].Tag.ToString());
+                    info.Series(AppState.GetSubGrid().Grid[AppState.GetSubGrid().getActiveRowNo(), 0].Tag.ToString());
                 }
 
-                if (info.Url() != null) {
+                if (info.Series() != null) {
 
                     // This adds a second parameter with this name to the list, after the explicit
                     // null added by RegisterFile.
-                    param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261881361), info.Url()));
+                    param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261881361), info.Series()));
                     object seriesCount = SQLiteManager.Instance.executeQueryOnlyOne(SqlQueries.SelectSeriesCount(), param);
                     long seriesCountValue = 0;
 
@@ -361,22 +361,22 @@ public static class MovieDatabase {
                         completedCountValue = (long) completedCount;
                     }
 
-                    // When the series count equals the completed count, the item gets priority 9;
+                    // When the series count equals the completed count, the item gets status 9;
                     // two null counts both read as 0 and also match.
                     if (seriesCountValue == completedCountValue) {
-                        info.Priority(9);
+                        info.Status(9);
                     }
                 }
                 break;
             case AppState.ItemMark.FAVORITE:
-                info.Priority(9);
+                info.Status(9);
                 break;
             case AppState.ItemMark.EXCLUSION:
-                info.Priority(0);
+                info.Status(0);
                 break;
         }
 
-        param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261879974), info.Description()));
+        param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261879974), info.Title()));
 
         bool hasIdParameter = false;
         foreach (DbParameter parameter in param) {
@@ -388,20 +388,20 @@ public static class MovieDatabase {
             }
         }
         if (!hasIdParameter) {
-            param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261881361), info.Url()));
+            param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261881361), info.Series()));
         }
 
-        param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261878384), info.FilePath()));
-        param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261874290), info.Priority()));
-        param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261880684), info.Category()));
-        param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261874279), info.Rank()));
-        param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261880689), info.Checksum()));
-        param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261874263), info.Status()));
+        param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261878384), info.Description()));
+        param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261874290), info.Status()));
+        param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261880684), info.Resolution()));
+        param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261874279), info.PlayCount()));
+        param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261880689), info.FileDate()));
+        param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261874263), info.Rating()));
         // These two columns are always inserted as database NULL.
         param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261874246), System.DBNull.Value));
-        param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261874240), info.Version()));
+        param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261874240), info.RegistStamp()));
         param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261874222), System.DBNull.Value));
-        param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261878638), info.Sequence()));
+        param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261878638), info.Completion()));
 
         SQLiteManager.Instance.executeNonQuery(SqlQueries.InsertItem(), param);
 
