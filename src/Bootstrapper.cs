@@ -30,9 +30,9 @@ internal sealed class Bootstrapper {
         tmpSetting = createSaveSetting();
 
         // 保存用設定情報を保存
-        XmlSerializer setting = new XmlSerializer();
+        XmlSerializer xml = new XmlSerializer();
         // The path must match the one LoadMainSetting reads, or saved settings are never reloaded.
-        setting.save(tmpSetting, typeof(MainSetting), System.Windows.Forms.Application.StartupPath + ResourceStrings.DecodeString(-261875007));
+        xml.save(tmpSetting, typeof(MainSetting), System.Windows.Forms.Application.StartupPath + ResourceStrings.DecodeString(-261875007));
 
         // This always returns true; a failed save surfaces as an exception instead.
         return true;

@@ -64,8 +64,8 @@ public sealed class ItemGridController2 : SourceGridController
 		base.Grid.Rows.Insert(currentRow);
 		// One view instance is shared by the size and count cells below, so changing its alignment
 		// affects both columns.
-		SourceGrid.Cells.Views.Cell cell = new SourceGrid.Cells.Views.Cell();
-		cell.TextAlignment = DevAge.Drawing.ContentAlignment.MiddleRight;
+		SourceGrid.Cells.Views.Cell rightAlignView = new SourceGrid.Cells.Views.Cell();
+		rightAlignView.TextAlignment = DevAge.Drawing.ContentAlignment.MiddleRight;
 
 		ListItem item = (ListItem)itemvalue;
 		ItemClickController cellCustomMouseClick = new ItemClickController();
@@ -73,8 +73,8 @@ public sealed class ItemGridController2 : SourceGridController
 		FavoriteToggleController favoriteCustomMouseClick = new FavoriteToggleController();
 		CompleteToggleController completeCustomMouseClick = new CompleteToggleController();
 
-		ToolTipText ttt = new ToolTipText();            //Sets a tooltip
-		ttt.IsBalloon = false;
+		ToolTipText toolTip = new ToolTipText();            //Sets a tooltip
+		toolTip.IsBalloon = false;
 
 		// Items with a negative id are shown under DefaultName instead of their own name.
 		if (item.Id() < 0)
@@ -88,7 +88,7 @@ public sealed class ItemGridController2 : SourceGridController
 		// The first cell's Tag carries the item id for the row.
 		base.Grid[currentRow, 0].Tag = item.Id();
 		base.Grid[currentRow, 0].ToolTipText = item.Tooltip();
-		base.Grid[currentRow, 0].AddController(ttt);
+		base.Grid[currentRow, 0].AddController(toolTip);
 
 		//title
 		base.Grid[currentRow, 1] = new Cell(item.Location());
@@ -97,12 +97,12 @@ public sealed class ItemGridController2 : SourceGridController
 		//size
 		base.Grid[currentRow, 2] = new Cell(GALROTIA.Commons.Utils.FileUtils.getFileSizeString(item.FileSize()));
 		base.Grid[currentRow, 2].AddController(cellCustomMouseClick);
-		base.Grid[currentRow, 2].View = cell;
+		base.Grid[currentRow, 2].View = rightAlignView;
 
 		//times
 		base.Grid[currentRow, 3] = new Cell(item.Progress());
 		base.Grid[currentRow, 3].AddController(cellCustomMouseClick);
-		base.Grid[currentRow, 3].View = cell;
+		base.Grid[currentRow, 3].View = rightAlignView;
 
 		//favorite
 		base.Grid[currentRow, 4] = new Cell();

@@ -166,8 +166,8 @@ public static class MovieDatabase {
     /// 登録対象のファイルをデータベースに登録を行います。<br />
     /// </summary>
     /// <param name="selectedPath">登録するファイルのパス</param>
-    /// <param name="registSrcList">登録済みのキー一覧</param>
-    public static void RegisterFile(String selectedPath, List<Object> registSrcList) {
+    /// <param name="registeredKeys">登録済みのキー一覧</param>
+    public static void RegisterFile(String selectedPath, List<Object> registeredKeys) {
 
         List<DbParameter> param = new List<DbParameter>();
 
@@ -179,7 +179,7 @@ public static class MovieDatabase {
 
         // Key order must match the Add after the insert, or a file already registered would be
         // inserted again.
-        if (!registSrcList.Contains(info.FileSize() + info.Episode() + info.Duration())) {
+        if (!registeredKeys.Contains(info.FileSize() + info.Episode() + info.Duration())) {
             // This parameter is explicitly null; registDb adds its own value under the same name
             // only when none is present.
             param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261874627), null));
@@ -198,7 +198,7 @@ public static class MovieDatabase {
                 info = registDb(info, param);
                 // The new key is added to the caller's list so that repeated paths later in the
                 // same batch take the other branch.
-                registSrcList.Add(info.FileSize() + info.Episode() + info.Duration());
+                registeredKeys.Add(info.FileSize() + info.Episode() + info.Duration());
                 return;
             }
         } else {
@@ -427,23 +427,23 @@ public static class MovieDatabase {
             tran = SQLiteManager.Instance.beginTransaction();
             RowInfo[] rows = AppState.GetMainGrid().getSelectRowsInfo();
 
-            int idx;
+            int id;
             foreach (RowInfo row in rows) {
                 // Grid column 0 holds the id as text, and it is parsed as a 32-bit integer.
-                idx = int.Parse(AppState.GetMainGrid().getValue(row.Index, 0));
+                id = int.Parse(AppState.GetMainGrid().getValue(row.Index, 0));
 
                 // Rows are removed from the grid inside the loop, while the selection info was
                 // taken before the loop started.
                 switch (movListMode) {
                     case AppState.ItemMark.NORMAL:
-                        SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql((long)idx, AppState.RowStatus.EXCLUSION));
+                        SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql((long)id, AppState.RowStatus.EXCLUSION));
                         break;
                     case AppState.ItemMark.EXCLUSION:
                         if (AppState.GetCurrentMode() == movListMode) {
-                            SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql((long)idx, AppState.RowStatus.EXCLUSION));
+                            SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql((long)id, AppState.RowStatus.EXCLUSION));
                         }
                         else {
-                            SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql((long)idx, AppState.RowStatus.NORMAL));
+                            SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql((long)id, AppState.RowStatus.NORMAL));
                         }
                         // In the exclusion list the row always leaves the grid; its status is set
                         // by whether that list is the one shown.
@@ -453,18 +453,18 @@ public static class MovieDatabase {
                         // Marking a favourite from the favourites list takes it off the list; from
                         // another list it only updates the status.
                         if (AppState.GetCurrentMode() == movListMode) {
-                            SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql((long)idx, AppState.RowStatus.EXCLUSION));
+                            SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql((long)id, AppState.RowStatus.EXCLUSION));
                             AppState.GetMainGrid().Grid.Rows.Remove(row.Index);
                         }
                         else {
-                            SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql((long) idx, AppState.RowStatus.FAVORITE));
+                            SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql((long) id, AppState.RowStatus.FAVORITE));
                         }
 
                         break;
                     // Other modes reset the row, and the file goes to the recycle bin only when
                     // asked and only if it still exists.
                     default:
-                        SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql(AppState.ItemMark.NORMAL, (long)idx, false));
+                        SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql(AppState.ItemMark.NORMAL, (long)id, false));
 
                         if (moveFileToRecycleBin) {
                             // ごみ箱へ移動
@@ -500,35 +500,35 @@ public static class MovieDatabase {
             tran = SQLiteManager.Instance.beginTransaction();
             RowInfo[] rows = AppState.GetSubGrid().getSelectRowsInfo();
 
-            long rowIdx;
+            long seriesId;
             foreach (RowInfo row in rows) {
                 // The sub grid keeps the series id as a boxed long in the Tag of column 0; a
                 // different type would throw here.
-                rowIdx = (long) AppState.GetSubGrid().Grid[row.Index, 0].Tag;
+                seriesId = (long) AppState.GetSubGrid().Grid[row.Index, 0].Tag;
 
                 // 連番のすべてのidを取得
-                object[][] result = SQLiteManager.Instance.executeQueryNormal(SqlQueries.SelectSeriesItemIds(), new SQLiteParameter(ResourceStrings.DecodeString(-261881361), rowIdx));
+                object[][] result = SQLiteManager.Instance.executeQueryNormal(SqlQueries.SelectSeriesItemIds(), new SQLiteParameter(ResourceStrings.DecodeString(-261881361), seriesId));
                 // Every item in the series gets the same status change, not only the selected row.
-                List<long> renamedFilenameList = new List<long>();
+                List<long> itemIds = new List<long>();
                 foreach (object[] info in result) {
-                    renamedFilenameList.Add((long) info[0]);
+                    itemIds.Add((long) info[0]);
                 }
 
                 switch (movListMode) {
                     case AppState.ItemMark.NORMAL:
-                        foreach (long rename in renamedFilenameList) {
-                            SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql(rename, AppState.RowStatus.EXCLUSION));
+                        foreach (long itemId in itemIds) {
+                            SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql(itemId, AppState.RowStatus.EXCLUSION));
                         }
                         break;
                     case AppState.ItemMark.EXCLUSION:
                         if (AppState.GetCurrentMode() == movListMode) {
-                            foreach (long rename in renamedFilenameList) {
-                                SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql(rename, AppState.RowStatus.EXCLUSION));
+                            foreach (long itemId in itemIds) {
+                                SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql(itemId, AppState.RowStatus.EXCLUSION));
                             }
                         }
                         else {
-                            foreach (long rename in renamedFilenameList) {
-                                SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql(rename, AppState.RowStatus.NORMAL));
+                            foreach (long itemId in itemIds) {
+                                SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql(itemId, AppState.RowStatus.NORMAL));
                             }
                         }
                         // The sub-grid row is removed after its status updates have been sent, so
@@ -537,22 +537,22 @@ public static class MovieDatabase {
                         break;
                     case AppState.ItemMark.FAVORITE:
                         if (AppState.GetCurrentMode() == movListMode) {
-                            foreach (long rename in renamedFilenameList) {
-                                SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql(rename, AppState.RowStatus.EXCLUSION));
+                            foreach (long itemId in itemIds) {
+                                SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql(itemId, AppState.RowStatus.EXCLUSION));
                             }
                             AppState.GetSubGrid().Grid.Rows.Remove(row.Index);
                         }
                         else {
-                            foreach (long rename in renamedFilenameList) {
-                                SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql(rename, AppState.RowStatus.FAVORITE));
+                            foreach (long itemId in itemIds) {
+                                SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql(itemId, AppState.RowStatus.FAVORITE));
                             }
                         }
 
                         break;
                     default:
                         // 連番のすべてを「通常に」
-                        foreach (long rename in renamedFilenameList) {
-                            SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql(AppState.ItemMark.NORMAL, rename, false));
+                        foreach (long itemId in itemIds) {
+                            SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql(AppState.ItemMark.NORMAL, itemId, false));
                         }
                         AppState.GetSubGrid().Grid.Rows.Remove(row.Index);
                         break;
@@ -575,7 +575,7 @@ public static class MovieDatabase {
     public static string ExtractEpisodeNumber(string targetStr) {
         
         string filter = string.Empty;
-        string date = string.Empty;
+        string number = string.Empty;
 
         // Fixed markers are removed first so they are not taken for part of the number.
         targetStr = targetStr.Replace(ResourceStrings.DecodeString(-261874201), string.Empty);
@@ -589,21 +589,21 @@ public static class MovieDatabase {
         filter = Regex.Replace(targetStr, ResourceStrings.DecodeString(-261874424), ResourceStrings.DecodeString(-261874412));
 
         // カンマ区切りの後ろから数値を探す
-        String[] fileNameSpritArray = filter.Split(',');
+        String[] fileNameSplitArray = filter.Split(',');
         // Searching from the end picks the last number, which for a name like "Show 2 - 05" gives
         // 5.
-        Array.Reverse(fileNameSpritArray);
+        Array.Reverse(fileNameSplitArray);
 
-        foreach (String content in fileNameSpritArray) {
+        foreach (String content in fileNameSplitArray) {
             if (StringUtils.isNumeric(content)) {
-                date = content;
+                number = content;
                 break;
             }
         }
 
-        if (!string.IsNullOrEmpty(date)) {
+        if (!string.IsNullOrEmpty(number)) {
             // Leading zeros are dropped, so "05" becomes "5" and "00" becomes "0", at any length.
-            return date.TrimStart('0').PadLeft(1, '0');
+            return number.TrimStart('0').PadLeft(1, '0');
         }
 
         // null means no number was found, and that null becomes part of the registration key.
@@ -613,13 +613,13 @@ public static class MovieDatabase {
     /// <summary>
     /// フィルター用文字列を作成し返却します。<br />
     /// </summary>
-    /// <param name="path">動画・ディレクトリ名の文字列</param>
+    /// <param name="name">動画・ディレクトリ名の文字列</param>
     /// <returns>フィルター処理した文字列</returns>
-    public static string NormalizeTitle(String path) {
+    public static string NormalizeTitle(String name) {
 
         // Full-width spaces and brackets are folded to ASCII before the pattern is applied, and
         // the result is trimmed.
-        String fileName = path.Replace('　', ' ')
+        String fileName = name.Replace('　', ' ')
             .Replace('（', '(')
             .Replace('）', ')')
             .Replace('［', '[')
@@ -678,12 +678,12 @@ public static class MovieDatabase {
     /// <summary>
     /// 検索履歴を格納を行います。<br />
     /// </summary>
-    /// <param name="whereSentence">検索時に指定した文字列</param>
-    public static void AddLogEntry(String whereSentence) {
+    /// <param name="query">検索時に指定した文字列</param>
+    public static void AddLogEntry(String query) {
 
         List<DbParameter> param = new List<DbParameter>();
         // The search text is wrapped in the same marker on both sides before it is stored.
-        param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261881654), ResourceStrings.DecodeString(-261881637) + whereSentence + ResourceStrings.DecodeString(-261881637)));
+        param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261881654), ResourceStrings.DecodeString(-261881637) + query + ResourceStrings.DecodeString(-261881637)));
         param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261874222), DateTime.Now.ToString(FormatUtils.FORMAT_SQLITE_DATETIME)));
 
         SQLiteManager.Instance.executeNonQuery(SqlQueries.InsertLog(), param);
@@ -692,8 +692,8 @@ public static class MovieDatabase {
     /// <summary>
     /// 選択した行の視聴状態を設定します。<br />
     /// </summary>
-    /// <param name="category">設定する状態</param>
-    public static void UpdateWatchStatus(AppState.CompletionState category) {
+    /// <param name="state">設定する状態</param>
+    public static void UpdateWatchStatus(AppState.CompletionState state) {
         List<DbParameter> param = new List<DbParameter>();
 
         SQLiteTransaction tran = null;
@@ -702,14 +702,14 @@ public static class MovieDatabase {
             tran = SQLiteManager.Instance.beginTransaction();
             RowInfo[] rows = AppState.GetSubGrid().getSelectRowsInfo();
 
-            long rowIdx;
+            long seriesId;
             foreach (RowInfo row in rows) {
                 // The sub grid holds a series id, so this changes completion for the whole series.
-                rowIdx = (long) AppState.GetSubGrid().Grid[row.Index, 0].Tag;
+                seriesId = (long) AppState.GetSubGrid().Grid[row.Index, 0].Tag;
 
                 param.Clear();
-                param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261881361), rowIdx));
-                param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261874376), (int) category));
+                param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261881361), seriesId));
+                param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261874376), (int) state));
                 SQLiteManager.Instance.executeNonQuery(SqlQueries.UpdateCompletion(), param);
             }
 
@@ -724,8 +724,8 @@ public static class MovieDatabase {
     /// <summary>
     /// メイン一覧で選択した行の視聴状態を設定します。<br />
     /// </summary>
-    /// <param name="category">設定する状態</param>
-    public static void UpdateWatchStatusInMain(AppState.CompletionState category) {
+    /// <param name="state">設定する状態</param>
+    public static void UpdateWatchStatusInMain(AppState.CompletionState state) {
         List<DbParameter> param = new List<DbParameter>();
 
         SQLiteTransaction tran = null;
@@ -734,14 +734,14 @@ public static class MovieDatabase {
             tran = SQLiteManager.Instance.beginTransaction();
             RowInfo[] rows = AppState.GetMainGrid().getSelectRowsInfo();
 
-            int rowIdx;
+            int id;
             foreach (RowInfo row in rows) {
                 // The main grid holds item ids as text in column 0.
-                rowIdx = int.Parse(AppState.GetMainGrid().getValue(row.Index, 0));
+                id = int.Parse(AppState.GetMainGrid().getValue(row.Index, 0));
 
                 param.Clear();
-                param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261880990), rowIdx));
-                param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261878638), (int) category));
+                param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261880990), id));
+                param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261878638), (int) state));
                 SQLiteManager.Instance.executeNonQuery(SqlQueries.UpdateCompletionInMain(), param);
             }
 

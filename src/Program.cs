@@ -35,9 +35,9 @@ internal static partial class ErrorReporter
 
         AppState.SetMainForm(new MainForm());
 
-        Bootstrapper util = new Bootstrapper();
-        util.CreateCommonDirectory();
-        util.LoadMainSetting();
+        Bootstrapper bootstrapper = new Bootstrapper();
+        bootstrapper.CreateCommonDirectory();
+        bootstrapper.LoadMainSetting();
 
         UpgradeDatabases();
        
@@ -165,8 +165,8 @@ internal static partial class ErrorReporter
         // shutdown.
         traceSource.Close();
 
-        Bootstrapper util = new Bootstrapper();
-        util.Shutdown();
+        Bootstrapper bootstrapper = new Bootstrapper();
+        bootstrapper.Shutdown();
 
     }
     private static void ConfigureTracing()
