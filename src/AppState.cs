@@ -39,7 +39,7 @@ public static class AppState {
     /// The list type is kept as text and compared only after Int32.Parse; list type 2 is never
     /// recorded as the last query.
     /// </summary>
-    public static string listType = 1.ToString();
+    public static string listType = "1";
 
     /// <summary>
     /// -1 means no row; the same sentinel is used for the selected index below.

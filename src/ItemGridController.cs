@@ -182,13 +182,13 @@ public sealed partial class ItemGridController : SourceGridController
 		// editor.
 		base.Grid[row, 8].Editor = null;
 		base.Grid[row, 9] = new Cell();
-		switch (item.Completion())
+		switch ((AppState.CompletionState) item.Completion())
 		{
-			case 1:
+			case AppState.CompletionState.COMPLETE:
 				base.Grid[row, 9].Image = ItemGridController.completeImage;
 				base.Grid[row, 9].Tag = AppState.CompletionState.COMPLETE;
 				break;
-			case 0:
+			case AppState.CompletionState.UNCOMPLETE:
 				base.Grid[row, 9].Image = ItemGridController.uncompleteImage;
 				base.Grid[row, 9].Tag = AppState.CompletionState.UNCOMPLETE;
 				break;

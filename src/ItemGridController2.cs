@@ -108,22 +108,23 @@ public sealed class ItemGridController2 : SourceGridController
 		base.Grid[currentRow, 4] = new Cell();
 
 		// The Tag holds the state that FavoriteToggleController compares against. A value other
-		// than 0, 1 or 2 leaves the cell with neither image nor Tag, and case 2 sets only the Tag.
-		switch (item.MarkState())
+		// than NORMAL, FAVORITE or EXCLUSION leaves the cell with neither image nor Tag, and
+		// EXCLUSION sets only the Tag.
+		switch ((AppState.ItemMark) item.MarkState())
 		{
-			case 0:
+			case AppState.ItemMark.NORMAL:
 				{
 					base.Grid[currentRow, 4].Image = normalImage;
 					base.Grid[currentRow, 4].Tag = AppState.ItemMark.NORMAL;
 					break;
 				}
-			case 1:
+			case AppState.ItemMark.FAVORITE:
 				{
 					base.Grid[currentRow, 4].Image = favoriteImage;
 					base.Grid[currentRow, 4].Tag = AppState.ItemMark.FAVORITE;
 					break;
 				}
-			case 2:
+			case AppState.ItemMark.EXCLUSION:
 				{
 					base.Grid[currentRow, 4].Tag = AppState.ItemMark.EXCLUSION;
 					break;
@@ -136,17 +137,17 @@ public sealed class ItemGridController2 : SourceGridController
 
 		//complete
 		base.Grid[currentRow, 5] = new Cell();
-		// Only 0 and 1 are mapped. Any other value leaves the completion cell without an image or
-		// Tag.
-		switch (item.CompletionState())
+		// Only UNCOMPLETE and COMPLETE are mapped. Any other value leaves the completion cell
+		// without an image or Tag.
+		switch ((AppState.CompletionState) item.CompletionState())
 		{
-			case 0:
+			case AppState.CompletionState.UNCOMPLETE:
 				{
 					base.Grid[currentRow, 5].Image = uncompleteImage;
 					base.Grid[currentRow, 5].Tag = AppState.CompletionState.UNCOMPLETE;
 					break;
 				}
-			case 1:
+			case AppState.CompletionState.COMPLETE:
 				{
 					base.Grid[currentRow, 5].Image = completeImage;
 					base.Grid[currentRow, 5].Tag = AppState.CompletionState.COMPLETE;
@@ -232,8 +233,8 @@ public sealed class ItemGridController2 : SourceGridController
 
 	#region お気に入り切り替えイベント
 	/// <summary>
-	/// A left click toggles favourite in list mode 0, and a right click selects the row and, in
-	/// mode 0, publishes exclusion.
+	/// A left click toggles favourite in the normal list, and a right click selects the row and, in
+	/// the normal list, publishes exclusion.
 	/// </summary>
 	private sealed class FavoriteToggleController : ControllerBase
 	{
@@ -246,9 +247,9 @@ public sealed class ItemGridController2 : SourceGridController
 			//左ボタン押下
 			if (e.Button == MouseButtons.Left)
 			{
-				// Only list mode 0 changes the cell. Other modes publish the current mode and
+				// Only the normal list changes the cell. Other modes publish the current mode and
 				// leave the image and Tag as they are.
-				if ((int)AppState.GetCurrentMode() == 0)
+				if (AppState.GetCurrentMode() == AppState.ItemMark.NORMAL)
 				{
 					if (((Cell)sender.Cell).Tag.Equals(AppState.ItemMark.NORMAL))
 					{
@@ -260,7 +261,8 @@ public sealed class ItemGridController2 : SourceGridController
 					{
 						grid[sender.Position.Row, sender.Position.Column].Image = normalImage;
 						grid[sender.Position.Row, sender.Position.Column].Tag = AppState.ItemMark.NORMAL;
-						// Going back to normal publishes the list mode value, not ItemMark.NORMAL.
+						// Going back to normal publishes the current mode, which in this branch is
+						// always NORMAL.
 						MovieDatabase.ChangeSelectedRowsStatus(AppState.GetCurrentMode());
 					}
 				}
@@ -279,7 +281,7 @@ public sealed class ItemGridController2 : SourceGridController
 				}
 				sender.Grid.Selection.SelectRow(sender.Position.Row, true);
 
-				if ((int)AppState.GetCurrentMode() == 0)
+				if (AppState.GetCurrentMode() == AppState.ItemMark.NORMAL)
 				{
 					MovieDatabase.ChangeSelectedRowsStatus(AppState.ItemMark.EXCLUSION);
 				}
