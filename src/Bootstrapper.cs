@@ -23,11 +23,9 @@ internal sealed class Bootstrapper {
     public bool SaveMainSetting() {
 
         // 保存用設定情報を作成
-        MainSetting tmpSetting = null;
-
         // The settings object is rebuilt from the live form state each time, not taken from the
         // loaded one.
-        tmpSetting = createSaveSetting();
+        MainSetting tmpSetting = createSaveSetting();
 
         // 保存用設定情報を保存
         XmlSerializer xml = new XmlSerializer();
@@ -82,8 +80,6 @@ internal sealed class Bootstrapper {
     /// <returns>処理成功可否</returns>
     public bool LoadMainSetting() {
         // A missing file is not an error; defaults are used and the method still returns true.
-        bool retFlg = false;
-
         // 保存してある設定情報を読込
         // 設定情報が存在する場合
         if (File.Exists(System.Windows.Forms.Application.StartupPath + ResourceStrings.DecodeString(-261875007))) {
@@ -97,8 +93,7 @@ internal sealed class Bootstrapper {
             // later.
             AppState.SetMainSetting(new MainSetting());
         }
-        retFlg = true;
-        return retFlg;
+        return true;
     }
 
     /// <summary>

@@ -219,47 +219,47 @@ public sealed partial class ItemGridController : SourceGridController
 	protected override void setHeader()
 	{
 		base.Grid[0, 0] = new ColumnHeader(string.Empty);
-		((ColumnInfo)base.Grid[0, 0].Column).Width = this.getColumnHeaderWidths()[0];
+		base.Grid[0, 0].Column.Width = this.getColumnHeaderWidths()[0];
 		base.Grid[0, 1] = new ColumnHeader(string.Empty);
-		((ColumnInfo)base.Grid[0, 1].Column).Width = this.getColumnHeaderWidths()[1];
+		base.Grid[0, 1].Column.Width = this.getColumnHeaderWidths()[1];
 		base.Grid[0, 2] = new ColumnHeader(string.Empty);
-		((ColumnInfo)base.Grid[0, 2].Column).Width = this.getColumnHeaderWidths()[2];
+		base.Grid[0, 2].Column.Width = this.getColumnHeaderWidths()[2];
 		base.Grid[0, 3] = new ColumnHeader(ResourceStrings.DecodeString(-261879986));
-		((ColumnInfo)base.Grid[0, 3].Column).Width = this.getColumnHeaderWidths()[3];
+		base.Grid[0, 3].Column.Width = this.getColumnHeaderWidths()[3];
 		base.Grid[0, 4] = new ColumnHeader(ResourceStrings.DecodeString(-261879974));
-		((ColumnInfo)base.Grid[0, 4].Column).Width = this.getColumnHeaderWidths()[4];
+		base.Grid[0, 4].Column.Width = this.getColumnHeaderWidths()[4];
 		base.Grid[0, 5] = new ColumnHeader(ResourceStrings.DecodeString(-261879962));
-		((ColumnInfo)base.Grid[0, 5].Column).Width = this.getColumnHeaderWidths()[5];
+		base.Grid[0, 5].Column.Width = this.getColumnHeaderWidths()[5];
 		base.Grid[0, 6] = new ColumnHeader(ResourceStrings.DecodeString(-261879955));
-		((ColumnInfo)base.Grid[0, 6].Column).Width = this.getColumnHeaderWidths()[6];
+		base.Grid[0, 6].Column.Width = this.getColumnHeaderWidths()[6];
 		base.Grid[0, 7] = new ColumnHeader(string.Empty);
-		((ColumnInfo)base.Grid[0, 7].Column).Width = this.getColumnHeaderWidths()[7];
+		base.Grid[0, 7].Column.Width = this.getColumnHeaderWidths()[7];
 		// The header cells are set by index, so the order of these assignments does not affect the
 		// layout.
 		base.Grid[0, 10] = new ColumnHeader(string.Empty);
-		((ColumnInfo)base.Grid[0, 10].Column).Width = this.getColumnHeaderWidths()[10];
+		base.Grid[0, 10].Column.Width = this.getColumnHeaderWidths()[10];
 		base.Grid[0, 8] = new ColumnHeader(ResourceStrings.DecodeString(-261879944));
-		((ColumnInfo)base.Grid[0, 8].Column).Width = this.getColumnHeaderWidths()[8];
+		base.Grid[0, 8].Column.Width = this.getColumnHeaderWidths()[8];
 		base.Grid[0, 9] = new ColumnHeader(ResourceStrings.DecodeString(-261880697));
-		((ColumnInfo)base.Grid[0, 9].Column).Width = this.getColumnHeaderWidths()[9];
+		base.Grid[0, 9].Column.Width = this.getColumnHeaderWidths()[9];
 		base.Grid[0, 11] = new ColumnHeader(ResourceStrings.DecodeString(-261880689));
-		((ColumnInfo)base.Grid[0, 11].Column).Width = this.getColumnHeaderWidths()[11];
+		base.Grid[0, 11].Column.Width = this.getColumnHeaderWidths()[11];
 		base.Grid[0, 12] = new ColumnHeader(ResourceStrings.DecodeString(-261880684));
-		((ColumnInfo)base.Grid[0, 12].Column).Width = this.getColumnHeaderWidths()[12];
+		base.Grid[0, 12].Column.Width = this.getColumnHeaderWidths()[12];
 		base.Grid[0, 13] = new ColumnHeader(ResourceStrings.DecodeString(-261880668));
-		((ColumnInfo)base.Grid[0, 13].Column).Width = this.getColumnHeaderWidths()[13];
+		base.Grid[0, 13].Column.Width = this.getColumnHeaderWidths()[13];
 		base.Grid[0, 14] = new ColumnHeader(ResourceStrings.DecodeString(-261880660));
-		((ColumnInfo)base.Grid[0, 14].Column).Width = this.getColumnHeaderWidths()[14];
+		base.Grid[0, 14].Column.Width = this.getColumnHeaderWidths()[14];
 		base.Grid[0, 15] = new ColumnHeader(string.Empty);
-		((ColumnInfo)base.Grid[0, 15].Column).Width = this.getColumnHeaderWidths()[15];
+		base.Grid[0, 15].Column.Width = this.getColumnHeaderWidths()[15];
 		base.Grid[0, 16] = new ColumnHeader(string.Empty);
-		((ColumnInfo)base.Grid[0, 16].Column).Width = this.getColumnHeaderWidths()[16];
+		base.Grid[0, 16].Column.Width = this.getColumnHeaderWidths()[16];
 		base.Grid[0, 17] = new ColumnHeader(string.Empty);
-		((ColumnInfo)base.Grid[0, 17].Column).Width = this.getColumnHeaderWidths()[17];
+		base.Grid[0, 17].Column.Width = this.getColumnHeaderWidths()[17];
 		base.Grid[0, 18] = new ColumnHeader(string.Empty);
-		((ColumnInfo)base.Grid[0, 18].Column).Width = this.getColumnHeaderWidths()[18];
+		base.Grid[0, 18].Column.Width = this.getColumnHeaderWidths()[18];
 		base.Grid[0, 19] = new ColumnHeader(string.Empty);
-		((ColumnInfo)base.Grid[0, 19].Column).Width = this.getColumnHeaderWidths()[19];
+		base.Grid[0, 19].Column.Width = this.getColumnHeaderWidths()[19];
 	}
 
 	private sealed class RowSelectionController : ControllerBase

@@ -88,7 +88,7 @@ public static class MovieDatabase {
         DownloadItem bean = new DownloadItem();
         // Column 0 is parsed as a 32-bit integer, so an id above Int32.MaxValue throws here even
         // though it is stored as long.
-        bean.ItemId((long) Int32.Parse(info[0].ToString()));
+        bean.ItemId(Int32.Parse(info[0].ToString()));
         bean.FilePath(info[2].ToString());
         bean.Title(info[4].ToString());
         bean.Episode(info[5].ToString());
@@ -131,7 +131,7 @@ public static class MovieDatabase {
         // A missing or non-numeric column 20 is stored as -1 so that callers can tell it apart
         // from a real id of 0.
         if (int.TryParse(info[20].ToString(), out seriesId)) {
-            bean.SeriesId( (long) seriesId );
+            bean.SeriesId( seriesId );
         } else {
             bean.SeriesId( -1L );
         }
@@ -245,7 +245,7 @@ public static class MovieDatabase {
             param.Clear();
             param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261877887), candidate.ToLower()));
             // Tag names are matched in lower case, the same form AssignTag stores.
-            record = (object[]) SQLiteManager.Instance.executeQueryOneRecord(SqlQueries.SelectTagByName(), param);
+            record = SQLiteManager.Instance.executeQueryOneRecord(SqlQueries.SelectTagByName(), param);
             // An empty record, or one whose first column is not an integer id, counts as no match.
             if (record.Count > 0 && record[0] is long) {
                 item.Series(record[0].ToString());
@@ -253,7 +253,7 @@ public static class MovieDatabase {
                 // column 1.
                 item.Title(item.Title().Replace(candidate, record[1].ToString()));
                 param.Clear();
-                param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261881361), (long) record[0]));
+                param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261881361), record[0]));
                 // Matching a tag also refreshes its date.
                 param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261874608), DateTime.Now.ToString(FormatUtils.FORMAT_SQLITE_DATETIME)));
                 SQLiteManager.Instance.executeNonQuery(SqlQueries.UpdateTagDate(), param);
@@ -436,14 +436,14 @@ public static class MovieDatabase {
                 // taken before the loop started.
                 switch (movListMode) {
                     case AppState.ItemMark.NORMAL:
-                        SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql((long)id, AppState.RowStatus.EXCLUSION));
+                        SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql(id, AppState.RowStatus.EXCLUSION));
                         break;
                     case AppState.ItemMark.EXCLUSION:
                         if (AppState.GetCurrentMode() == movListMode) {
-                            SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql((long)id, AppState.RowStatus.EXCLUSION));
+                            SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql(id, AppState.RowStatus.EXCLUSION));
                         }
                         else {
-                            SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql((long)id, AppState.RowStatus.NORMAL));
+                            SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql(id, AppState.RowStatus.NORMAL));
                         }
                         // In the exclusion list the row always leaves the grid; its status is set
                         // by whether that list is the one shown.
@@ -453,18 +453,18 @@ public static class MovieDatabase {
                         // Marking a favourite from the favourites list takes it off the list; from
                         // another list it only updates the status.
                         if (AppState.GetCurrentMode() == movListMode) {
-                            SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql((long)id, AppState.RowStatus.EXCLUSION));
+                            SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql(id, AppState.RowStatus.EXCLUSION));
                             AppState.GetMainGrid().Grid.Rows.Remove(row.Index);
                         }
                         else {
-                            SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql((long) id, AppState.RowStatus.FAVORITE));
+                            SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql(id, AppState.RowStatus.FAVORITE));
                         }
 
                         break;
                     // Other modes reset the row, and the file goes to the recycle bin only when
                     // asked and only if it still exists.
                     default:
-                        SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql(AppState.ItemMark.NORMAL, (long)id, false));
+                        SQLiteManager.Instance.executeNonQuery(QueryBuilder.BuildStatusUpdateSql(AppState.ItemMark.NORMAL, id, false));
 
                         if (moveFileToRecycleBin) {
                             // ごみ箱へ移動
@@ -650,8 +650,7 @@ public static class MovieDatabase {
                 param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261877887), tagName.ToLower()));
                 param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261874608), DateTime.Now.ToString(FormatUtils.FORMAT_SQLITE_DATETIME)));
                 SQLiteManager.Instance.executeNonQuery(SqlQueries.InsertTag(), param);
-                long newId = (long) SQLiteManager.Instance.executeQueryOnlyOne(SqlQueries.SelectLastInsertRowId());
-                tagId = newId;
+                tagId = (long) SQLiteManager.Instance.executeQueryOnlyOne(SqlQueries.SelectLastInsertRowId());
             }
             // Once the insert above has run, tagId is always set, so this only guards the cast.
             if (tagId != null) {
@@ -659,10 +658,10 @@ public static class MovieDatabase {
                 foreach (long id in ids) {
                     param.Clear();
                     param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261880990), id));
-                    param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261881361), (long) tagId));
+                    param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261881361), tagId));
                     SQLiteManager.Instance.executeNonQuery(SqlQueries.InsertItemTag(), param);
                     param.Clear();
-                    param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261881361), (long) tagId));
+                    param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261881361), tagId));
                     param.Add(new SQLiteParameter(ResourceStrings.DecodeString(-261874608), DateTime.Now.ToString(FormatUtils.FORMAT_SQLITE_DATETIME)));
                     SQLiteManager.Instance.executeNonQuery(SqlQueries.UpdateTagDate(), param);
                 }
