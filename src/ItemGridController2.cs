@@ -9,7 +9,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 /// <summary>
-/// Builds the six-column movie grid and turns clicks on the mark and completion cells into state
+/// Builds the six-column series grid and turns clicks on the mark and completion cells into state
 /// changes that are published to MovieDatabase.
 /// </summary>
 public sealed class ItemGridController2 : SourceGridController
